@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class FootPrintMaker : MonoBehaviour {
+
+	public EZObjectPools.EZObjectPool footPool;
+	public Transform targetTrans;
+	public float distance;
+	public TimeTicker timeTicker;
+
+	bool isOn = false;
+
+
+	public void makeFootPrintOn(){
+		isOn = true;
+	}
+
+	public void makeFootPrintOff(){
+		isOn = false;
+	}
+
+	public void makeFootPrint(){
+		
+		if (isOn) {			
+			GameObject outObj;
+			// Spawns only while switched on. When the pool has no free object, nothing is spawned.
+			footPool.TryGetNextObject (new Vector3 (targetTrans.position.x, targetTrans.position.y, targetTrans.position.z), targetTrans.localRotation, out outObj);
+		}
+	}
+	
+
+}
