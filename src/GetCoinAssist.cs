@@ -7,8 +7,8 @@ public class GetCoinAssist : MonoBehaviour {
     
     public void onAssist() {
         rewardAnim.SetActive(true);
-        // Credits the "getCoin" pref, a key separate from the "coin" balance checked when buying.
-        PrefManager.instance.addLongValue("getCoin", coinAmount);
+        // Credits the "coin" balance that the shop and the PoPong coin label read.
+        PrefManager.instance.addLongValue("coin", coinAmount);
         SoundManager.instance.playEffect("purchaseComplete", false, false);
         popongAssist.onAssistEnd();
     }

@@ -10,6 +10,7 @@ public class LoadingWindow : MonoBehaviour, IWindow {
 
     void Awake() {
         Singleton<GlobalUI>.Instance.loadingWindow = this;
+        Singleton<GlobalUI>.Instance.sceneTransitionWindow = this;
         animationRester = GetComponent<TweenReseter>();
     }
 

@@ -17,7 +17,7 @@ public class PoPongGameManager : MonoBehaviour
 	public UILabel brandBonusLable;
 
 	public PopongAssist popongAssist;
-	public SkillUpAssist skillUpAssist;
+	public SkillPotion skillUpAssist;
 
 	public StringTyper resultStringTyper;
 	public ClearBonus clearBonus;

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
+using DataType = PrefToLabel.DataType;
 
 /// <summary>
 /// Copies one int or long pref into its labels every 0.05 seconds while enabled.

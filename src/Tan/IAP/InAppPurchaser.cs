@@ -82,7 +82,7 @@ namespace Tan.IAP
     			if (!indexOfAchievementId.Equals (-1)) {
     				SocialPlatformManager.Instance.ReportAchievementProgress (indexOfAchievementId, 100);
     			}
-    			Tan.ToastMessenger.instance.toast ("Purchase Complete", true);
+    			global::ToastMessenger.instance.toast ("Purchase Complete", true);
     			SoundManager.instance.playEffect ("purchaseComplete");
     			doneLoading();
                 if (onPurchaseResult != null)
@@ -90,7 +90,7 @@ namespace Tan.IAP
     			    onPurchaseResult.Invoke(true);
                 }
     		} else {
-    			Tan.ToastMessenger.instance.toast ("Purchase Fail", true);
+    			global::ToastMessenger.instance.toast ("Purchase Fail", true);
     			SoundManager.instance.playEffect ("wrong");
 
                 if (onPurchaseResult != null)

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+// The lobby's first-run tutorial. isEditComplete is set once its edit step is done; nothing in this
+// version runs the tutorial, so it stays false.
+public class ActiveTutorial : MonoBehaviour
+{
+    public static bool isEditComplete;
+}

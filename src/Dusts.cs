@@ -1,0 +1,12 @@
+using UnityEngine;
+
+// A pooled puff of dust, made where a piece lands, sized to the piece.
+public class Dusts : MonoBehaviour
+{
+    public void make(Vector3 pos, float scale)
+    {
+        transform.position = pos;
+        transform.localScale = new Vector3(scale, scale, 1f);
+        gameObject.SetActive(true);
+    }
+}

@@ -1,0 +1,116 @@
+using UnityEngine;
+using System.Collections;
+
+// On "LeanTapSelect": edits the piece that is selected. While a floor or side piece is selected, a
+// moving finger drags it from cell to cell (off the grid it follows the finger onto the boundary),
+// and the edit panel's buttons rotate it, drop it (done), erase it or undo its changes.
+public class FunitureEditor : MonoBehaviour
+{
+    public CellGenerator cellGenerator;
+
+    Lean.Touch.LeanTapSelect tapSelect;
+    Funiture selected;
+
+    void Awake()
+    {
+        tapSelect = GetComponent<Lean.Touch.LeanTapSelect>();
+    }
+
+    void OnEnable()
+    {
+        Lean.Touch.LeanTouch.OnFingerSet += onFingerSet;
+    }
+
+    void OnDisable()
+    {
+        Lean.Touch.LeanTouch.OnFingerSet -= onFingerSet;
+    }
+
+    public void onSelect(Lean.Touch.LeanFinger finger)
+    {
+        selected = tapSelect.CurrentSelectable.GetComponent<Funiture>();
+        selected.onSelect();
+        if (isOnCells(selected))
+        {
+            // Its own cells are free while it moves; it starts on the cell nearest to it.
+            cellGenerator.releaseFuniture(selected.id);
+            Cell cell = cellGenerator.getNearestCell(selected.funitureType, selected.thisTrans.position);
+            if (cell != null)
+            {
+                moveSelected(cell.transform.position);
+            }
+            StartCoroutine(touchCellAgain(selected));
+        }
+    }
+
+    public void onDeselect()
+    {
+        Funiture funiture = selected;
+        selected = null;
+        funiture.onDeselect();
+        if (isOnCells(funiture))
+        {
+            cellGenerator.commit();
+        }
+    }
+
+    // Only a moving finger drags, so the tap that selects a piece does not move it.
+    void onFingerSet(Lean.Touch.LeanFinger finger)
+    {
+        if (selected == null || !isOnCells(selected) || finger.ScreenDelta == Vector2.zero)
+        {
+            return;
+        }
+        Vector3 fingerPos = finger.GetWorldPosition(0f);
+        Cell cell = cellGenerator.getNearestCell(selected.funitureType, fingerPos);
+        moveSelected(cell != null ? cell.transform.position : fingerPos);
+    }
+
+    public void rotate()
+    {
+        selected.rotate();
+        StartCoroutine(touchCellAgain(selected));
+    }
+
+    public void done()
+    {
+        selected.done();
+    }
+
+    public void erase()
+    {
+        selected.erase();
+    }
+
+    // Back to the last saved place and cells, and dropped there.
+    public void undo()
+    {
+        Funiture funiture = selected;
+        if (isOnCells(funiture))
+        {
+            cellGenerator.load();
+        }
+        funiture.undo();
+        funiture.done();
+    }
+
+    bool isOnCells(Funiture funiture)
+    {
+        return funiture.funitureType == FunitureType.FLOOR || funiture.funitureType == FunitureType.SIDE;
+    }
+
+    void moveSelected(Vector3 pos)
+    {
+        selected.thisTrans.position = new Vector3(pos.x, pos.y, 0f);
+    }
+
+    // A collider switched off for a frame touches the cell under it again, so the footprint is
+    // checked for the piece's rotation as it is now.
+    IEnumerator touchCellAgain(Funiture funiture)
+    {
+        Collider2D touch = funiture.GetComponent<Collider2D>();
+        touch.enabled = false;
+        yield return null;
+        touch.enabled = true;
+    }
+}

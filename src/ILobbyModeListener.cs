@@ -1,0 +1,5 @@
+// Something that follows LobbyModeEvent.onLobbyModeChange.
+public interface ILobbyModeListener
+{
+    void onLobbyModeChange(LobbyMode mode);
+}

@@ -1,0 +1,49 @@
+// What the lobby is doing; LobbyModeEvent holds the current one.
+public enum LobbyMode
+{
+    INIT,
+    TUTORIAL_START,
+    TUTORIAL_ENTER_SHOP,
+    TUTORIAL_SELECT_ROOM,
+    TUTORIAL_ENTER_EDIT_MODE,
+    TUTORIAL_EXIT_SHOP,
+    WINDOW_SHOW_UP,
+    LOOK,
+    SELECT_OR_ADD_ROOM,
+    READY_TO_EDIT,
+    EDITING
+}
+
+// Furniture brands. The shop's pages are indexed by the value plus one, so the unbranded page is 0;
+// PoPong leaves out two entries (UNBRANDED and HELLO_WORLD) from its stage brands.
+public enum Brand
+{
+    UNBRANDED = -1,
+    ROMEOW,
+    PLAY_GROUNDS,
+    ROMANTIC_HOLIDAY,
+    CHERRY_BARB,
+    MERRY_WINTER,
+    JULIS,
+    SUMMER_BREEZE,
+    DAY_DREAM,
+    HELLO_WORLD
+}
+
+// FLOOR and SIDE pieces stand on the room's cells (SIDE ones against the back wall); a room has
+// one ROOM (its walls and floor) and one FLOOR_TILE, each in a fixed place.
+public enum FunitureType
+{
+    FLOOR,
+    FLOOR_TILE,
+    ROOM,
+    SIDE
+}
+
+// Membership tiers in rising order; the saved "MyMemberShip" is one of these, or -1 for none.
+public enum MemberShipType
+{
+    GOLD,
+    PLATINUM,
+    DIAMOND
+}

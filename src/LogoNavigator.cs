@@ -1,0 +1,15 @@
+using UnityEngine;
+
+// The row of brand logos: the focused one is shown fully, the others faded.
+public class LogoNavigator : MonoBehaviour
+{
+    public UISprite[] logos;
+
+    public void focus(int index)
+    {
+        for (int i = 0; i < logos.Length; i++)
+        {
+            logos[i].alpha = i == index ? 1f : 0.3f;
+        }
+    }
+}

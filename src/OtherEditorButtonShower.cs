@@ -1,0 +1,8 @@
+// On "OtherFunitureEditPanel": done, erase and undo, for a room or floor tile, which cannot turn.
+public class OtherEditorButtonShower : EditorButtonShower
+{
+    protected override bool isShownFor(FunitureType type)
+    {
+        return type == FunitureType.ROOM || type == FunitureType.FLOOR_TILE;
+    }
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+// The shop's scroll view of brand logos, one child of grid per brand, named by its Brand value.
+// Centring an item (clicking it, or moveTo) is told to onCenteredItemChange.
+public class ScrollViewCenterItemEvent : MonoBehaviour
+{
+    public delegate void OnCenteredItemChange(GameObject centeredObject);
+    public OnCenteredItemChange onCenteredItemChange;
+
+    public Transform grid;
+
+    // Puts the scroll view back at pos and centres the item at index.
+    public void moveTo(int index, Vector3 pos)
+    {
+        transform.localPosition = pos;
+        centerOn(grid.GetChild(index).gameObject);
+    }
+
+    public void centerOn(GameObject item)
+    {
+        if (onCenteredItemChange != null)
+        {
+            onCenteredItemChange(item);
+        }
+    }
+}

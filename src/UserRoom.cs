@@ -1,0 +1,8 @@
+// One sample room of another player, as RandomUserRoom shows it.
+[System.Serializable]
+public class UserRoom
+{
+    public string roomSprite;
+    public string profileSprite;
+    public string userId;
+}

@@ -1,0 +1,157 @@
+// Stand-in for the Unity engine: 2D colliders, Physics2D queries (Raycast, OverlapPoint), trigger messages, layers.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public struct LayerMask
+	{
+		int mask;
+		public int value { get { return mask; } set { mask = value; } }
+		public static implicit operator int(LayerMask m) => m.mask;
+		public static implicit operator LayerMask(int i) => new LayerMask { mask = i };
+
+		static readonly string[] defaults = { "Default", "TransparentFX", "Ignore Raycast", null, "Water", "UI" };
+		static string[] names = new string[32];
+		static LayerMask() { ResetLayers(); }
+		internal static void ResetLayers() { names = new string[32]; Array.Copy(defaults, names, defaults.Length); }
+		internal static void Add(string name)
+		{
+			if (NameToLayer(name) >= 0) return;
+			for (int i = 8; i < 32; i++) if (names[i] == null) { names[i] = name; return; }
+		}
+		public static int NameToLayer(string layerName) => Array.IndexOf(names, layerName);
+		public static string LayerToName(int layer) => layer >= 0 && layer < 32 ? names[layer] ?? "" : "";
+		public static int GetMask(params string[] layerNames)
+		{
+			int m = 0;
+			foreach (string n in layerNames) { int l = NameToLayer(n); if (l >= 0) m |= 1 << l; }
+			return m;
+		}
+	}
+
+	public struct RaycastHit2D
+	{
+		public Collider2D collider { get; set; }
+		public Vector2 point { get; set; }
+		public Vector2 normal { get; set; }
+		public float distance { get; set; }
+		public Transform transform => collider != null ? collider.transform : null;
+		public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
+	}
+
+	public abstract class Collider2D : Behaviour
+	{
+		public bool isTrigger;
+		public Vector2 offset;
+		internal bool Usable => enabledFlag && !destroyed && go.activeInHierarchy;
+		// The shape as a box in its own frame: centre, half size, z rotation.
+		internal Vector2 Center => transform.TransformPoint(offset);
+		internal float Angle => transform.eulerAngles.z * Mathf.Deg2Rad;
+		internal abstract Vector2 Half { get; }
+		Vector2 Turn(Vector2 d, float a) { float c = Mathf.Cos(a), s = Mathf.Sin(a); return new Vector2(d.x * c - d.y * s, d.x * s + d.y * c); }
+
+		public Bounds bounds
+		{
+			get
+			{
+				Vector2 h = Half, ctr = Center;
+				float c = Math.Abs(Mathf.Cos(Angle)), s = Math.Abs(Mathf.Sin(Angle));
+				return new Bounds(new Vector3(ctr.x, ctr.y, transform.position.z), new Vector3((h.x * c + h.y * s) * 2, (h.x * s + h.y * c) * 2, 0));
+			}
+		}
+		public bool OverlapPoint(Vector2 point)
+		{
+			Vector2 p = Turn(point - Center, -Angle), h = Half;
+			return Math.Abs(p.x) <= h.x && Math.Abs(p.y) <= h.y;
+		}
+		internal bool Overlaps(Collider2D o) => bounds.Intersects(o.bounds);
+		// Distance along the unit direction to the box (0 when starting inside), or -1.
+		internal float Cast(Vector2 origin, Vector2 dir, out Vector2 normal)
+		{
+			normal = -dir;
+			Vector2 o = Turn(origin - Center, -Angle), d = Turn(dir, -Angle), h = Half;
+			if (Math.Abs(o.x) <= h.x && Math.Abs(o.y) <= h.y) return 0;
+			float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
+			Vector2 n = Vector2.zero;
+			for (int i = 0; i < 2; i++)
+			{
+				if (Math.Abs(d[i]) < 1e-9f) { if (Math.Abs(o[i]) > h[i]) return -1; continue; }
+				float t1 = (-h[i] - o[i]) / d[i], t2 = (h[i] - o[i]) / d[i], sign = -1;
+				if (t1 > t2) { float x = t1; t1 = t2; t2 = x; sign = 1; }
+				if (t1 > tmin) { tmin = t1; n = i == 0 ? new Vector2(sign, 0) : new Vector2(0, sign); }
+				tmax = Math.Min(tmax, t2);
+			}
+			if (tmin > tmax || tmin < 0) return -1;
+			normal = Turn(n, Angle);
+			return tmin;
+		}
+	}
+
+	public class BoxCollider2D : Collider2D
+	{
+		public Vector2 size = Vector2.one;
+		internal override Vector2 Half { get { Vector3 s = transform.lossyScale; return new Vector2(Math.Abs(size.x * s.x) / 2, Math.Abs(size.y * s.y) / 2); } }
+	}
+
+	public static class Physics2D
+	{
+		public const int DefaultRaycastLayers = ~4;
+
+		static IEnumerable<Collider2D> Live(int mask) =>
+			Engine.colliders.ToArray().Where(c => c.Usable && (mask & (1 << c.go.layer)) != 0);
+
+		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) => Raycast(origin, direction, float.PositiveInfinity, DefaultRaycastLayers);
+		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance) => Raycast(origin, direction, distance, DefaultRaycastLayers);
+		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask) =>
+			RaycastAll(origin, direction, distance, layerMask).FirstOrDefault();
+		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask, float minDepth, float maxDepth = float.PositiveInfinity) =>
+			Raycast(origin, direction, distance, layerMask);
+		public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
+		{
+			Vector2 d = direction.normalized;
+			var hits = new List<RaycastHit2D>();
+			foreach (Collider2D c in Live(layerMask))
+			{
+				float t = c.Cast(origin, d, out Vector2 n);
+				if (t < 0 || t > distance) continue;
+				hits.Add(new RaycastHit2D { collider = c, point = origin + d * t, normal = n, distance = t });
+			}
+			return hits.OrderBy(h => h.distance).ToArray();
+		}
+		public static Collider2D OverlapPoint(Vector2 point) => OverlapPoint(point, DefaultRaycastLayers);
+		public static Collider2D OverlapPoint(Vector2 point, int layerMask) => OverlapPointAll(point, layerMask).FirstOrDefault();
+		public static Collider2D[] OverlapPointAll(Vector2 point, int layerMask = DefaultRaycastLayers) =>
+			Live(layerMask).Where(c => c.OverlapPoint(point)).ToArray();
+
+		// Trigger messages between overlapping colliders (at least one a trigger), sent at the end of each frame.
+		internal static Dictionary<(Collider2D, Collider2D), bool> touching = new Dictionary<(Collider2D, Collider2D), bool>();
+		internal static void SendTriggers()
+		{
+			Collider2D[] cs = Engine.colliders.Where(c => c.Usable).ToArray();
+			var now = new HashSet<(Collider2D, Collider2D)>();
+			for (int i = 0; i < cs.Length; i++)
+				for (int j = i + 1; j < cs.Length; j++)
+					if ((cs[i].isTrigger || cs[j].isTrigger) && cs[i].go != cs[j].go && cs[i].Overlaps(cs[j])) now.Add((cs[i], cs[j]));
+			foreach (var p in touching.Keys.ToArray())
+				if (!now.Contains(p)) { touching.Remove(p); Message(p, "OnTriggerExit2D"); }
+			foreach (var p in now)
+			{
+				bool stay = touching.ContainsKey(p);
+				touching[p] = true;
+				Message(p, stay ? "OnTriggerStay2D" : "OnTriggerEnter2D");
+			}
+		}
+		static void Message((Collider2D a, Collider2D b) p, string msg)
+		{
+			To(p.a, p.b, msg);
+			To(p.b, p.a, msg);
+		}
+		static void To(Collider2D self, Collider2D other, string msg)
+		{
+			if (self.destroyed || self.go.destroyed || !self.go.activeInHierarchy) return;
+			foreach (MonoBehaviour mb in self.go.GetComponents<MonoBehaviour>()) if (mb.awoken) Engine.Send(mb, msg, other);
+		}
+	}
+}
