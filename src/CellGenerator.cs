@@ -130,6 +130,18 @@ public class CellGenerator : MonoBehaviour
         }
     }
 
+    public bool isFilledBy(int funitureId)
+    {
+        foreach (Cell cell in cells)
+        {
+            if (cell.isFill && cell.funitureId == funitureId)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
     // The floor pieces on this grid are drawn in order of x + y of their cell, so a piece nearer the
     // front corner covers those behind it; each keeps its new order and depth.
     public void updateFunitureRenderingOrder()

@@ -2,7 +2,7 @@ using UnityEngine;
 
 // On "LeanTapSelect": pieces can be tapped only while a room is being edited, and a selected piece
 // keeps the lobby in EDITING until it is dropped.
-public class EditEventHandler : MonoBehaviour
+public class EditEventHandler : MonoBehaviour, ILobbyModeListener
 {
     Lean.Touch.LeanTapSelect tapSelect;
     LobbyModeEvent lobbyModeEvent;

@@ -234,7 +234,7 @@ public class Funiture : MonoBehaviour
 
         if (isLanded)
         {
-            if (funitureType == FunitureType.FLOOR)
+            if (funitureType == FunitureType.FLOOR && myGen != null)
             {
                 myGen.updateFunitureRenderingOrder();
             }

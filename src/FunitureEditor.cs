@@ -1,9 +1,10 @@
 using UnityEngine;
 using System.Collections;
 
-// On "LeanTapSelect": edits the piece that is selected. While a floor or side piece is selected, a
-// moving finger drags it from cell to cell (off the grid it follows the finger onto the boundary),
-// and the edit panel's buttons rotate it, drop it (done), erase it or undo its changes.
+// On "LeanTapSelect": edits the piece that is selected. While a floor or side piece is selected, its
+// cells are free and a moving finger drags it from cell to cell (off the grid it follows the finger
+// onto the boundary); the edit panel's buttons rotate it, drop it (done), erase it or undo its
+// changes.
 public class FunitureEditor : MonoBehaviour
 {
     public CellGenerator cellGenerator;
@@ -32,10 +33,10 @@ public class FunitureEditor : MonoBehaviour
         selected.onSelect();
         if (isOnCells(selected))
         {
-            // Its own cells are free while it moves; it starts on the cell nearest to it.
             cellGenerator.releaseFuniture(selected.id);
+            // A piece out of the inventory starts on the cell nearest to it.
             Cell cell = cellGenerator.getNearestCell(selected.funitureType, selected.thisTrans.position);
-            if (cell != null)
+            if (!selected.isLanded && cell != null)
             {
                 moveSelected(cell.transform.position);
             }
@@ -47,6 +48,11 @@ public class FunitureEditor : MonoBehaviour
     {
         Funiture funiture = selected;
         selected = null;
+        // A placed piece dropped before it touched a cell again keeps the cells it had.
+        if (isOnCells(funiture) && funiture.isLanded && !cellGenerator.isFilledBy(funiture.id))
+        {
+            cellGenerator.load();
+        }
         funiture.onDeselect();
         if (isOnCells(funiture))
         {
@@ -104,12 +110,13 @@ public class FunitureEditor : MonoBehaviour
         selected.thisTrans.position = new Vector3(pos.x, pos.y, 0f);
     }
 
-    // A collider switched off for a frame touches the cell under it again, so the footprint is
-    // checked for the piece's rotation as it is now.
+    // A collider switched off over a physics step touches the cell under it again, so the spot is
+    // checked for the piece as it is now (just selected, or turned).
     IEnumerator touchCellAgain(Funiture funiture)
     {
         Collider2D touch = funiture.GetComponent<Collider2D>();
         touch.enabled = false;
+        yield return null;
         yield return null;
         touch.enabled = true;
     }

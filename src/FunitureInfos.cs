@@ -212,7 +212,7 @@ public class FunitureInfos : Singleton<FunitureInfos> {
         switch (brand)
         {
             case Brand.ROMEOW:
-                brandName = "ROMOEW";
+                brandName = "ROMEOW";
                 break;
             case Brand.PLAY_GROUNDS:
                 brandName = "PLAYGROUNDS";

@@ -73,6 +73,8 @@ public class PoPongPlayer : MonoBehaviour
 		// Snaps the touch to the nearest cell, then casts toward the first block in each of the
 		// four directions.
 		Vector2 touchedCellPos = blockGenerator.getNeareastCellPos(touchedPos);
+		if (touchedCellPos == Vector2.zero)
+			return;
 		Block[] hitBlocks = getHitBlocks(touchedCellPos);
 		if (!isTouchValidCell(hitBlocks))
 			return;

@@ -63,12 +63,12 @@ public class PoPongSpeed : MonoBehaviour
     }
 
     /// <summary>
-    /// Uses the stage start value, not the current period, so every level change resets to start
-    /// minus one delta. Example: start 3.0, delta 0.5, min 2.8 gives 2.8.
+    /// Uses the stage start value, not the current period: start minus one delta per level, never
+    /// below the start minimum. Example: start 3.0, delta 0.5, min 2.1 gives 2.5, 2.1, 2.1.
     /// </summary>
     public void calculatePeriod()
     {
-        float period = stageFactor.speedPeriodStart - stageFactor.speedPeriodDeltaPerNext;
+        float period = stageFactor.speedPeriodStart - stageFactor.speedPeriodDeltaPerNext * currentLevel;
         if (period < stageFactor.speedPeriodStartMin)
             period = stageFactor.speedPeriodStartMin;
         blockGenerator.GenPeriod = period;

@@ -1,9 +1,9 @@
 using UnityEngine;
 
-// On each room, with the LeanSelectable and collider that the room press finds. A room can be
-// pressed only while rooms are being chosen: pressing an opened room focuses it, zooms onto it and
-// gets it ready to edit. The room's add button opens it.
-public class RoomSelector : MonoBehaviour
+// On each room, with the LeanSelectable and collider that the room press finds. The collider is on
+// only while rooms are being chosen (in the other modes taps go to the furniture over it): pressing
+// an opened room focuses it, zooms onto it and gets it ready to edit. The room's add button opens it.
+public class RoomSelector : MonoBehaviour, ILobbyModeListener
 {
     public Room room;
 
@@ -30,6 +30,8 @@ public class RoomSelector : MonoBehaviour
     {
         if (!room.isRoomExist())
         {
+            // Not taken as chosen, so pressing it again once it is opened chooses it.
+            GetComponent<Lean.Touch.LeanSelectable>().Deselect();
             return;
         }
         rooms.setFocusedRoom(room.id);
