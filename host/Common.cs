@@ -32,6 +32,7 @@ public static class Common
         Pref("bgmOn", 1);
         Pref("effectOn", 1);
         Pref(SaveAndLoader.OWN_FUNITURE_NUM, 0);
+        for (int i = 0; i < 3; i++) GameBoolPrefs.Add(new PrefsBool { name = "Room" + i, initValue = i == 0 });
     }
 
     /// <summary>Builds the shared objects first, so their Awake runs before the scene's own.</summary>
@@ -47,6 +48,7 @@ public static class Common
             l.mode = LanguageManager.Mode.AUTO;
             l.defaultLanguage = SystemLanguage.English;
             l.words = words;
+            l.fonts = new[] { new LanguageManager.Fonts { lang = SystemLanguage.English, font = new Font("default") } };
         });
         GameObject sound = Obj("@SoundManager");
         Add<SoundManager>(sound, s =>

@@ -68,7 +68,7 @@ public static class Host
             case "click": Click(string.Join(" ", a.Skip(1))); break;
             case "show": Show(); break;
             case "prefs": PlayerPrefs.Save(); foreach (var kv in PlayerPrefs.All()) Engine.Out.WriteLine(kv.Key + " = " + kv.Value); break;
-            case "quit": PlayerPrefs.Save(); break;
+            case "quit": foreach (GameObject root in Engine.RootObjects()) UnityEngine.Object.DestroyImmediate(root); PlayerPrefs.Save(); break;
             default: Engine.Out.WriteLine("unknown command: " + a[0]); break;
         }
     }
@@ -82,7 +82,7 @@ public static class Host
 
     static IEnumerable<GameObject> Active()
     {
-        return Engine.RootObjects().SelectMany(r => Tree(r.transform)).Select(t => t.gameObject).Where(g => g.activeInHierarchy);
+        return Engine.RootObjects().SelectMany(r => Tree(r.transform)).Select(t => t.gameObject).Where(g => g.activeInHierarchy && g.transform.lossyScale.x != 0);
     }
 
     static string PathOf(Transform t) { return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name; }
@@ -97,7 +97,8 @@ public static class Host
             MethodInfo m = null;
             for (Type t = mb.GetType(); m == null && t != null; t = t.BaseType)
                 m = t.GetMethod("OnClick", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-            if (m != null && mb.enabled) m.Invoke(mb, null);
+            try { if (m != null && mb.enabled) m.Invoke(mb, null); }
+            catch (TargetInvocationException e) { Engine.Out.WriteLine("error: " + e.InnerException.GetType().Name + ": " + e.InnerException.Message); }
         }
         Frames(2);
     }

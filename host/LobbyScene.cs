@@ -17,9 +17,6 @@ public static class LobbyScene
 
     public static void Build()
     {
-        for (int i = 0; i < RoomCount; i++)
-            if (!Common.GameBoolPrefs.Exists(p => p.name == "Room" + i))
-                Common.GameBoolPrefs.Add(new PrefsBool { name = "Room" + i, initValue = i == 0 });
         Common.Build(new LanguageManager.Word
         {
             id = "option",

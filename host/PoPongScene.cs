@@ -176,7 +176,7 @@ public static class PoPongScene
         Add<InvokeOnEnable>(pauseWindow, i => i.onInvoke.AddListener(pauseDialog.show));
         Button("ResumeButton", pauseWindow, pauseDialog, "hide");
         SceneMover toLobby = Make<SceneMover>("@ToLobby", null, m => m.target = "Lobby");
-        Button("PauseHomeButton", pauseWindow, toLobby, "move");
+        Wire(Button("PauseHomeButton", pauseWindow, pauseDialog, "hide").onClick, toLobby, "move");
         Pause pause = Make<Pause>("@Pause", null, p => p.window = pauseWindow);
         Wire(Add<UIButton>(pauseButton.gameObject).onClick, pause, "pause");
 

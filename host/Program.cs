@@ -21,12 +21,9 @@ public static class Program
         }
         Host.Start(scene, prefs, seed);
         string line;
-        while ((line = Console.ReadLine()) != null)
-        {
+        while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
             Console.Write(Host.Do(line));
-            if (line.Trim() == "quit") break;
-        }
-        PlayerPrefs.Save();
+        Console.Write(Host.Do("quit"));
         return 0;
     }
 }

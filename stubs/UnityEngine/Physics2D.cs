@@ -66,7 +66,7 @@ namespace UnityEngine
 			Vector2 p = Turn(point - Center, -Angle), h = Half;
 			return Math.Abs(p.x) <= h.x && Math.Abs(p.y) <= h.y;
 		}
-		internal bool Overlaps(Collider2D o) => bounds.Intersects(o.bounds);
+		internal bool Overlaps(Collider2D o) { Bounds a = bounds, b = o.bounds; return a.min.x <= b.max.x && a.max.x >= b.min.x && a.min.y <= b.max.y && a.max.y >= b.min.y; }
 		// Distance along the unit direction to the box (0 when starting inside), or -1.
 		internal float Cast(Vector2 origin, Vector2 dir, out Vector2 normal)
 		{
