@@ -62,6 +62,7 @@ public class BlockGenerator : MonoBehaviour {
         poolContainer = GameObject.Find("@PoolContainer").GetComponent<PoolContainer>();
 
         emptyCellList = new List<int>();
+        SKILL_BLOCK_NUM = 0;
         cellPostions = new Vector2[ROW * COL];
 
         blockOnCell = new Block[ROW, COL];
@@ -663,7 +664,7 @@ public class BlockGenerator : MonoBehaviour {
             else {
                 nextX = target.x + i;
                 nextY = target.y - distanceIndex;
-                if (!nextX.Equals(0) || !nextY.Equals(0)) {
+                if (!i.Equals(0) || !distanceIndex.Equals(0)) {
                     if (0 <= nextX && nextX < ROW && 0 <= nextY && nextY < COL) {
                         arroundBlocks[numOfGettable] = blockOnCell[nextX, nextY];
                     }
@@ -672,7 +673,7 @@ public class BlockGenerator : MonoBehaviour {
 
                 nextX = target.x + i;
                 nextY = target.y + distanceIndex;
-                if (!nextX.Equals(0) || !nextY.Equals(0)) {
+                if (!i.Equals(0) || !distanceIndex.Equals(0)) {
                     if (0 <= nextX && nextX < ROW && 0 <= nextY && nextY < COL) {
                         arroundBlocks[numOfGettable] = blockOnCell[nextX, nextY];
                     }

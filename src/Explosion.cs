@@ -92,6 +92,7 @@ public class Explosion : BlockActiveSkill {
         isActive |= isOwnFuniture(FunitureId.SWIMMING_POOL);
         isActive |= isOwnFuniture(FunitureId.RETRO_LAMP_TABLE);
         isActive |= isOwnFuniture(FunitureId.STAY_HUNGRY_STAY_FOOLISH);
+        isActive |= isOwnFuniture(FunitureId.DEVELOPER_DESK);
         return isActive;
     }
 

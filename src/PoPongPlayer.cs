@@ -10,7 +10,7 @@ public class PoPongPlayer : MonoBehaviour
 
 	/// <summary>
 	/// Current count of blocks added per wrong tap; it is static, so it is shared across instances
-	/// and survives scene reloads.
+	/// and Awake sets it back for each new board.
 	/// </summary>
 	public static int DEFAULT_WRONG_INPUT_GENERATE_BLOCK_NUM = 2;
 	public static int WRONG_INPUT_GENERATE_BLOCK_NUM = 2;
@@ -50,6 +50,7 @@ public class PoPongPlayer : MonoBehaviour
 		touchUIChecker = GameObject.Find("TouchHooker").GetComponent<TouchUIChecker>();
 		blockRemover = GameObject.Find("BlockRemover").GetComponent<BlockRemover>();
 		poPongSpeed = GameObject.Find("PoPongSpeed").GetComponent<PoPongSpeed>();
+		resetWrongInputNum();
 	}
 
 	protected virtual void OnEnable()

@@ -15,6 +15,7 @@ public class PopongBgmPlayer : MonoBehaviour {
     {
         // The brand value is used directly as an index, so bgms needs one clip per brand.
         SoundManager.instance.bgm = bgms[selectedStageBrand];
+        SoundManager.instance.setBgm(bgms[selectedStageBrand]);
         SoundManager.instance.fadeInBgmFor(2);
     }
     public void pause()

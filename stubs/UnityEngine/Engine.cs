@@ -33,6 +33,8 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
+			// The old scene's scripts are disabled and destroyed first, so none stays on a static event.
+			foreach (GameObject root in RootObjects()) DestroyNow(root);
 			foreach (GameObject go in objects) { go.destroyed = true; foreach (Component c in go.comps) c.destroyed = true; }
 			objects.Clear(); behaviours.Clear(); colliders.Clear(); coroutines.Clear(); invokes.Clear(); loads.Clear();
 			pendingStart.Clear(); destroyQueue.Clear(); Physics2D.touching.Clear();

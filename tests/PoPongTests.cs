@@ -1,0 +1,346 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Starts PoPong through the host with chosen saved values, and reads its board.</summary>
+static class Pong
+{
+    public static readonly string Prefs = Path.GetTempFileName();
+    const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+    /// <summary>Saved values as "name=value" (coin and bestScore are longs); a returning player unless firstRun.</summary>
+    public static string Start(int seed = 0, bool firstRun = false, params string[] prefs)
+    {
+        IEnumerable<string> all = firstRun ? prefs : prefs.Concat(new[] { "didTutorial=1", "didTutorial1=1" });
+        File.WriteAllLines(Prefs, all.Select(p => p.Split('=')).Select(p => (p[0] == "coin" || p[0] == "bestScore" ? "s" : "i") + "\t" + p[0] + "\t" + p[1]));
+        return Output.Of(() => Host.Start("PoPong", Prefs, seed)) + Host.Do("wait 2");
+    }
+
+    /// <summary>Enters PoPong again with the values saved so far.</summary>
+    public static string Restart()
+    {
+        Host.Do("quit");
+        return Output.Of(() => Host.Start("PoPong", Prefs)) + Host.Do("wait 2");
+    }
+
+    public static string Own(FunitureId id) { return SaveAndLoader.IS_OWN_FUNITURE + (int)id + "=1"; }
+
+    public static BlockGenerator Gen { get { return GameObject.Find("@BlockGenerator").GetComponent<BlockGenerator>(); } }
+    public static Block[,] Cells { get { return (Block[,])typeof(BlockGenerator).GetField("blockOnCell", Any).GetValue(Gen); } }
+    public static int Blocks { get { return BlockGenerator.ROW * BlockGenerator.COL - BlockGenerator.emptyCellList.Count; } }
+    public static GameState State { get { return Singleton<GameManager>.Instance.GameStatus; } }
+    public static System.Type SkillOf(Block b) { return (System.Type)typeof(Block).GetField("skillType", Any).GetValue(b); }
+    public static object Field(object o, string name) { return o.GetType().GetField(name, Any).GetValue(o); }
+
+    public static string Tap(int row, int col)
+    {
+        return Host.Do(string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", -5.145f + 1.47f * col, -7.27f + 1.47f * row));
+    }
+
+    /// <summary>The nearest block each way from an empty cell: left, right, up, down.</summary>
+    public static Block[] Hits(int row, int col)
+    {
+        Block[,] c = Cells;
+        Block Walk(int dr, int dc) { for (int r = row + dr, k = col + dc; r >= 0 && r < 11 && k >= 0 && k < 8; r += dr, k += dc) if (c[r, k] != null) return c[r, k]; return null; }
+        return new[] { Walk(0, -1), Walk(0, 1), Walk(1, 0), Walk(-1, 0) };
+    }
+
+    public static IEnumerable<(int row, int col)> EmptyCells(bool popable)
+    {
+        return BlockGenerator.emptyCellList.OrderBy(i => i).Select(i => (i / 8, i % 8)).Where(c => Gen.isPopable(c.Item1, c.Item2) == popable).ToList();
+    }
+
+    /// <summary>Taps until a block with that skill pops, with new blocks arriving between tries.</summary>
+    public static string PopSkill<T>(System.Action<Block> found)
+    {
+        for (int i = 0; i < 30; i++)
+        {
+            foreach (var (r, c) in EmptyCells(true))
+            {
+                Block[] hits = Hits(r, c).Where(b => b != null).ToArray();
+                Block skill = hits.FirstOrDefault(b => SkillOf(b) == typeof(T) && hits.Count(h => h.typeId == b.typeId) > 1);
+                if (skill != null) { found(skill); return Tap(r, c); }
+            }
+            Host.Do("wait 1");
+        }
+        throw new Xunit.Sdk.XunitException("no " + typeof(T).Name + " block came to pop");
+    }
+
+    /// <summary>Pops until the stage is cleared.</summary>
+    public static void ClearStage()
+    {
+        while (State == GameState.IDLE)
+        {
+            var cells = EmptyCells(true).ToList();
+            if (cells.Count == 0) Host.Do("wait 1"); else Tap(cells[0].row, cells[0].col);
+        }
+        Assert.Equal(GameState.PAUSE_ONLY_GAME, State);
+    }
+
+    /// <summary>Waits until new blocks have filled the board and what follows has shown.</summary>
+    public static void FillBoard()
+    {
+        while (State == GameState.IDLE) Host.Do("wait 5");
+        Host.Do("wait 1.5");
+    }
+}
+
+public class PoPongTests
+{
+    [Fact]
+    public void FirstRunDealsAFrozenBoardUnderTheTutorialThenAReturningPlayerGetsFortyBlocks()
+    {
+        string start = Pong.Start(firstRun: true, prefs: "coin=250");
+        Assert.Contains("sound: popong_romeow", start);
+        string screen = Host.Do("show");
+        Assert.Contains("timeScale 0", screen);
+        Assert.Contains("label  UI Root/BrandBonusLabel: \"ROMEOW bonus score +0\"", screen);
+        Assert.Contains("label  UI Root/CoinLabel: \"250\"", screen);
+        Assert.Contains("UI Root/TutorialWindow/TutorialDoneButton", screen);
+        Assert.Equal(14, Pong.Blocks);
+        Host.Do("click TutorialDoneButton");
+        Assert.Equal(GameState.IDLE, Pong.State);
+        Assert.Contains("timeScale 1", Host.Do("show"));
+
+        Pong.Restart();
+        Assert.Equal(40, Pong.Blocks);
+        Assert.Equal(GameState.IDLE, Pong.State);
+        Assert.DoesNotContain("TutorialWindow", Host.Do("show"));
+    }
+
+    [Fact]
+    public void TapOnAnEmptyCellPopsTheSameColouredBlocksInLineAndScoresThem()
+    {
+        Pong.Start();
+        var (r, c) = Pong.EmptyCells(true).First();
+        Block[] hits = Pong.Hits(r, c).Where(b => b != null).ToArray();
+        Block[] popping = hits.Where(b => hits.Count(h => h.typeId == b.typeId) > 1).ToArray();
+        string tap = Pong.Tap(r, c);
+        Assert.Contains("sound: pop", tap);
+        Assert.All(popping, b => Assert.Null(Pong.Cells[b.cellPos / 8, b.cellPos % 8]));
+        Assert.Equal(40 - popping.Length, Pong.Blocks);
+        string score = (10 * popping.Length).ToString();
+        string screen = Host.Do("show");
+        Assert.Contains("UI Root/ScoreLabel: \"" + score + "\"", screen);
+        Assert.Contains("UI Root/CoinLabel: \"" + score + "\"", screen);
+        Assert.Contains("ScorePopup(Clone): \"+" + score + "\"", screen);
+        // A tap on a block, or off the board, does nothing.
+        Block any = Pong.Cells.Cast<Block>().First(b => b != null);
+        Assert.Equal("", Pong.Tap(any.cellPos / 8, any.cellPos % 8) + Host.Do("tap 9 0"));
+        Assert.Equal(40 - popping.Length, Pong.Blocks);
+    }
+
+    [Fact]
+    public void WrongTapAddsBlocksMoreEveryFourthAndSpeedsUp()
+    {
+        Pong.Start();
+        var (r, c) = Pong.EmptyCells(false).First();
+        string tap = Pong.Tap(r, c);
+        Assert.Contains("sound: wrong_input", tap);
+        Assert.Contains("sound: wrongTouch", tap);
+        Assert.Equal(42, Pong.Blocks);
+        Assert.Equal(2.7f, Pong.Gen.GenPeriod, 3);
+        Assert.Contains("SpeedLabel: \"UP\"", Host.Do("show"));
+        for (int i = 0; i < 3; i++) { var (wr, wc) = Pong.EmptyCells(false).First(); Pong.Tap(wr, wc); }
+        int before = Pong.Blocks;
+        var (r5, c5) = Pong.EmptyCells(false).First();
+        Pong.Tap(r5, c5);
+        Assert.Equal(before + 6, Pong.Blocks);
+        Assert.Equal(1.5f, Pong.Gen.GenPeriod, 3);
+
+        // Back in PoPong later, the penalty starts again at two blocks.
+        Pong.Restart();
+        var (nr, nc) = Pong.EmptyCells(false).First();
+        Pong.Tap(nr, nc);
+        Assert.Equal(42, Pong.Blocks);
+    }
+
+    [Fact]
+    public void BlocksArriveTwoAPeriodFasterEveryEightSecondsUntilTheFullBoardFails()
+    {
+        Pong.Start();
+        // The 3 s period runs from the scene's start: blocks come two at a time at 3 s and 6 s.
+        Host.Do("wait 0.9");
+        Assert.Equal(40, Pong.Blocks);
+        Host.Do("wait 0.6");
+        Assert.Equal(42, Pong.Blocks);
+        Host.Do("wait 2.4");
+        Assert.Equal(42, Pong.Blocks);
+        Host.Do("wait 0.6");
+        Assert.Equal(44, Pong.Blocks);
+        Host.Do("wait 1.6");
+        Assert.Equal(2.8f, Pong.Gen.GenPeriod, 3);
+        Host.Do("wait 60");
+        Assert.Equal(88, Pong.Blocks);
+        Assert.Equal(GameState.ONE_MORE_CHANCE, Pong.State);
+        Assert.Contains("OneMoreChanceDialog/AcceptButton", Host.Do("show"));
+    }
+
+    [Fact]
+    public void ClearedStageBanksCoinsShowsTheNextBlocksAndStartsAFasterStage()
+    {
+        Pong.Start();
+        for (int stage = 1; stage <= 2; stage++)
+        {
+            Pong.ClearStage();
+            long score = Object.FindObjectOfType<PoPongResultColloector>().getScore("popong_score");
+            Assert.Contains("coin = " + score, Host.Do("prefs"));
+            Assert.Contains("sound: next", Host.Do("wait 3"));
+            string screen = Host.Do("show");
+            Assert.Contains("NextStagePopUp/Thumb0: romeow_" + stage + "_0", screen);
+            Assert.Contains("button UI Root/NextStagePopUp/StartStageButton", screen);
+            Assert.Equal(50, Pong.Blocks);
+            Assert.Equal(GameState.PAUSE_ONLY_GAME, Pong.State);
+
+            Assert.Contains("analytics: screen \"popong stage " + stage + "\"", Host.Do("click StartStageButton"));
+            Host.Do("wait 1");
+            Assert.Equal(GameState.IDLE, Pong.State);
+            Assert.DoesNotContain("NextStagePopUp", Host.Do("show"));
+            // Each stage starts faster and pays more per block.
+            Assert.Equal(3f - 0.3f * stage, Pong.Gen.GenPeriod, 3);
+            Assert.Equal(10 + 5 * stage, Object.FindObjectOfType<PoPongGameManager>().getBlockPopScoreOnThisLevel());
+        }
+    }
+
+    [Fact]
+    public void BombClearsTheCrossAroundItsBlock()
+    {
+        // A whole game first deals its four skill blocks; back in PoPong, new blocks carry skills again.
+        Pong.Start(prefs: Pong.Own(FunitureId.BBQ_GRILL));
+        Pong.FillBoard();
+        Assert.Equal(4, BlockGenerator.SKILL_BLOCK_NUM);
+        Pong.Restart();
+        Block bomb = null;
+        string tap = Pong.PopSkill<Explosion>(b => bomb = b);
+        Assert.Contains("sound: explosion", tap);
+        int row = bomb.cellPos / 8, col = bomb.cellPos % 8;
+        for (int d = 1; d <= 2; d++)
+            foreach (var (r, c) in new[] { (row, col - d), (row, col + d), (row - d, col), (row + d, col) })
+                if (r >= 0 && r < 11 && c >= 0 && c < 8) Assert.Null(Pong.Cells[r, c]);
+        Assert.Contains("SkillLevel_BOMB: \"Lv. 1\"", Host.Do("show"));
+    }
+
+    [Fact]
+    public void SameColourPopAimsAtTheNearestBlocksOfItsColourThenPopsThem()
+    {
+        Pong.Start(prefs: Pong.Own(FunitureId.GAME_CONSOLE_SET));
+        Block skill = null;
+        Assert.Contains("sound: aiming", Pong.PopSkill<SameColorPop>(b => skill = b) + Host.Do("wait 0.2"));
+        Block[] blocks = Pong.Cells.Cast<Block>().Where(b => b != null).ToArray();
+        Block[] aimed = blocks.Where(b => b.transform.localScale.x > 1.1f).ToArray();
+        Assert.Equal(System.Math.Min(2, blocks.Count(b => b.typeId == skill.typeId)), aimed.Length);
+        Assert.All(aimed, b => Assert.Equal(skill.typeId, b.typeId));
+        Assert.Contains("sound: sameColorPop", Host.Do("wait 1"));
+        Assert.All(aimed, b => Assert.True(b.isAlreadyPop()));
+    }
+
+    [Fact]
+    public void TimePauseHoldsNewBlocksForItsTime()
+    {
+        Pong.Start(prefs: Pong.Own(FunitureId.MOVIE_PROJECTOR_1));
+        Assert.Contains("sound: ticking", Pong.PopSkill<TimePause>(b => { }));
+        int blocks = Pong.Blocks;
+        Host.Do("wait 1");
+        string screen = Host.Do("show");
+        Assert.Contains("sprite UI Root/TimePauseCountBar", screen);
+        Assert.Contains("SpeedLabel: \"0\"", screen);
+        Host.Do("wait 3.4");
+        Assert.Equal(blocks, Pong.Blocks);
+        Host.Do("wait 1");
+        Assert.True(Pong.Blocks > blocks);
+        Assert.DoesNotContain("TimePauseCountBar", Host.Do("show"));
+    }
+
+    [Fact]
+    public void OwnedFurnitureRaisesSkillLevelsAndThePassiveBonusAddsToEveryPop()
+    {
+        Pong.Start(prefs: new[] { Pong.Own(FunitureId.CAT_BOX), Pong.Own(FunitureId.LAPTOP_TABLE), Pong.Own(FunitureId.DESIGNER_DESK),
+            Pong.Own(FunitureId.TOBACCO_PIPE), Pong.Own(FunitureId.FLOOR_FOOTBALL) });
+        string screen = Host.Do("show");
+        Assert.Contains("SkillLevel_BOMB: \"Lv. 1\"", screen);
+        Assert.Contains("SkillLevel_TIME_PAUSE: \"Lv. 1\"", screen);
+        Assert.Contains("SkillLevel_SAME_COLOR_POP: \"Lv. 2\"", screen);
+        Assert.Contains("sprite UI Root/SkillIcon_BOMB: ui_skill_bomb\n", screen);
+        Assert.Contains("BrandBonusLabel: \"ROMEOW bonus score +3\"", screen);
+        Assert.Equal(13, Object.FindObjectOfType<PoPongGameManager>().getBlockPopScoreOnThisLevel());
+    }
+
+    [Fact]
+    public void AssistOffersCoinsOrASkillPotionBetweenStages()
+    {
+        // With seed 5 both the offer (35 %) and its potion (30 %) come up after the first stage.
+        Pong.Start(seed: 5);
+        Pong.ClearStage();
+        long banked = PrefManager.instance.getLongValue("coin");
+        string screen = Host.Do("show");
+        Assert.Contains("button UI Root/AssistChooseUI/GetCoinAssist", screen);
+        Assert.Contains("button UI Root/AssistChooseUI/SkillUpAssist", screen);
+        Assert.Contains("sound: purchaseComplete", Host.Do("click GetCoinAssist"));
+        Assert.Contains("coin = " + (banked + 300), Host.Do("prefs"));
+        Host.Do("wait 0.5");
+        Assert.DoesNotContain("AssistChooseUI", Host.Do("show"));
+
+        Pong.Start(seed: 5);
+        Pong.ClearStage();
+        Host.Do("click SkillUpAssist");
+        Assert.Contains("get more skill!", Host.Do("show"));
+        Assert.All(Object.FindObjectsOfType<BlockActiveSkill>(), s => Assert.Equal(30, s.triggerProb));
+    }
+
+    [Fact]
+    public void FullBoardOffersOneMoreChanceThroughARewardedVideoThenTheNextFullBoardEndsTheGame()
+    {
+        Pong.Start();
+        Pong.FillBoard();
+        Assert.Equal(GameState.ONE_MORE_CHANCE, Pong.State);
+        Assert.Contains("ads: rewarded video played", Host.Do("click AcceptButton"));
+        Assert.Equal(GameState.IDLE, Pong.State);
+        Assert.Equal(50, Pong.Blocks);
+        Assert.DoesNotContain("OneMoreChanceDialog", Host.Do("show"));
+        Pong.FillBoard();
+        Assert.Equal(GameState.END, Pong.State);
+        string screen = Host.Do("show");
+        Assert.DoesNotContain("OneMoreChanceDialog", screen);
+        Assert.Contains("ResultWindow", screen);
+    }
+
+    [Fact]
+    public void GameOverBanksCoinsAndBestScoreReportsItAndGoesHome()
+    {
+        Pong.Start(prefs: new[] { "coin=100", "bestScore=1" });
+        for (int i = 0; i < 2; i++) { var (r, c) = Pong.EmptyCells(true).First(); Pong.Tap(r, c); }
+        long score = Object.FindObjectOfType<PoPongResultColloector>().getScore("popong_score");
+        Pong.FillBoard();
+        Host.Do("click RefuseButton");
+        Assert.Equal(GameState.END, Pong.State);
+        Assert.Contains("social: report score " + score + " to leaderboard \"Best Score\"", Host.Do("wait 1"));
+        string screen = Host.Do("show");
+        Assert.Contains("ResultWindow/ResultScore: \"" + score + "\"", screen);
+        Assert.Contains("ResultWindow/ResultBestScore: \"" + score + "\"", screen);
+        string prefs = Host.Do("prefs");
+        Assert.Contains("bestScore = " + score, prefs);
+        Assert.Contains("coin = " + (100 + score), prefs);
+        Host.Do("click ResultHomeButton");
+        Assert.Equal("Lobby", Host.Scene);
+    }
+
+    [Fact]
+    public void PauseStopsTheGameUntilResumed()
+    {
+        Pong.Start();
+        Host.Do("click PauseButton");
+        Assert.Equal(GameState.PAUSE, Pong.State);
+        Assert.Contains("button UI Root/PauseWindow/ResumeButton", Host.Do("show"));
+        Host.Do("wait 5");
+        Assert.Equal(40, Pong.Blocks);
+        Host.Do("click ResumeButton");
+        Assert.Equal(GameState.IDLE, Pong.State);
+        Assert.DoesNotContain("PauseWindow", Host.Do("show"));
+        Host.Do("wait 2");
+        Assert.Equal(42, Pong.Blocks);
+    }
+}
