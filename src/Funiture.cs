@@ -223,7 +223,7 @@ public class Funiture : MonoBehaviour
 
     /// <summary>
     /// Commits the cell grid the piece last touched, then either keeps it placed or returns it.
-    /// myGen is only set by a cell trigger; it is used unguarded for landed FLOOR pieces.
+    /// myGen is only set by a cell trigger, so a piece dropped before touching one has none.
     /// </summary>
     public virtual void onDeselect()
     {
