@@ -11,13 +11,13 @@ using static SceneKit;
 public static class LobbyScene
 {
     public const int RoomCount = 3;
-    public const float RoomSpacing = 14f;
+    const float RoomSpacing = 14f;
     // Billing product indexes.
     const int IapNoAds = 0, IapGamePack = 1, IapPrincessPack = 2, IapGold = 3, IapCoinPack = 6, IapDeveloperDesk = 7;
 
     public static void Build()
     {
-        Common.Build(new LanguageManager.Word
+        GameObject ui = Common.Build(new LanguageManager.Word
         {
             id = "option",
             str = new[] { new LanguageManager.Translated { lang = SystemLanguage.English, str = "OPTIONS" },
@@ -34,13 +34,8 @@ public static class LobbyScene
         Inventory inventory = Make<Inventory>("@Inventory");
         Make<FunitureFactory>("@FunitureFactory");
         GameObject prefabs = Obj("Prefabs");
-        GameObject pools = Obj("@PoolContainer");
-        Add<PoolContainer>(pools);
-        foreach (FunitureModel m in catalogue)
-        {
-            GameObject prefab = FurniturePrefab(m, prefabs);
-            Make<EZObjectPool>(m.funitureName, pools, p => { p.Template = prefab; p.PoolSize = 1; p.AutoResize = true; });
-        }
+        GameObject pools = Make<PoolContainer>("@PoolContainer").gameObject;
+        foreach (FunitureModel m in catalogue) Pool(m.funitureName, pools, FurniturePrefab(m, prefabs), 1);
 
         // Camera, rooms and the cell grid.
         GameObject cam = Camera.main.gameObject;
@@ -71,7 +66,6 @@ public static class LobbyScene
         Boundary(grid, 0f, 2.6f, 11.2f, 10f);
         Boundary(grid, 0f, -13.2f, 11.2f, 10f);
         GameObject focusMask = Obj("EditFocusMask", roomsGo, 0, 0, false);
-        Add<SpriteRenderer>(focusMask, r => r.sprite = Pic("edit_focus_mask"));
         Room[] rooms = new Room[RoomCount];
         RoomSelector[] selectors = new RoomSelector[RoomCount];
         for (int i = 0; i < RoomCount; i++)
@@ -79,7 +73,6 @@ public static class LobbyScene
             int id = i;
             GameObject roomGo = Obj("Room" + i, roomsGo, i * RoomSpacing, 0);
             GameObject antiTouch = Obj("AntiTouch", roomGo, 0, -3, false);
-            Add<SpriteRenderer>(antiTouch, r => r.sprite = Pic("anti_touch"));
             Box(antiTouch, 12, 12, null, true);
             Add<LeanSelectable>(antiTouch);
             rooms[i] = Add<Room>(roomGo, r => { r.id = id; r.antiTouch = antiTouch; });
@@ -101,7 +94,6 @@ public static class LobbyScene
         FunitureEditor editor = Add<FunitureEditor>(tap, e => e.cellGenerator = cells);
 
         // The lobby's screen.
-        GameObject ui = Common.UIRoot;
         WindowManager windows = Make<WindowManager>("@WindowManager");
         GoPopongScene goPopong = Make<GoPopongScene>("@GoPopongScene");
         EventSender shopEvent = Make<EventSender>("@ShopUIEvent");
@@ -111,31 +103,26 @@ public static class LobbyScene
         Add<NoAdsUI>(lobby, n => { n.afterBuyDeltaY = -100; n.target = new[] { coins.transform }; });
         UIButton edit = Button("EditButton", lobby, modes, "toggleEditMode");
         Wire(edit.onClick, cameraSwitcher, "onGoEditModeByToggleButton");
-        Label("Label", edit.gameObject, "Edit");
         UIButton shop = Button("ShopButton", lobby, windows, "show", WindowManager.STORE);
         Wire(shop.onClick, modes, "onWindowShow");
         Button("PoPongButton", lobby, goPopong, "onClick");
 
         GameObject heartGo = Obj("HeartButton", lobby);
         UISprite icon = Sprite("Icon", heartGo, "ui_heart");
-        Add<TweenScale>(icon.gameObject, t => { t.from = new Vector3(1.2f, 1.2f, 1); t.duration = 0.2f; t.enabled = false; });
+        Scale(icon.gameObject, new Vector3(1.2f, 1.2f, 1), Vector3.one, 0.2f);
         GameObject cameraButton = Obj("CameraButton", lobby);
-        Sprite("Icon", cameraButton, "ui_camera");
         GameObject instaButton = Obj("InstaButton", lobby);
-        Sprite("Icon", instaButton, "ui_insta");
-        InstaTagLinker insta = Add<InstaTagLinker>(instaButton);
-        Add<UIButton>(instaButton, b => Wire(b.onClick, insta, "goInstgramTag"));
-        Add<HeartButton>(heartGo, h =>
+        Button(instaButton, Add<InstaTagLinker>(instaButton), "goInstgramTag");
+        HeartButton heart = Add<HeartButton>(heartGo, h =>
         {
             h.iconUISprite = icon;
-            h.cameraButtonTweenReseter = SlideOut(cameraButton, new Vector3(0, 120, 0));
-            h.instaButtonTweenReseter = SlideOut(instaButton, new Vector3(0, 240, 0));
-            Add<UIButton>(heartGo, b => Wire(b.onClick, h, "onClick"));
+            h.cameraButtonTweenReseter = Reseter<TweenReseter>(cameraButton, Slide(cameraButton, Vector3.zero, new Vector3(0, 120, 0), 0.3f));
+            h.instaButtonTweenReseter = Reseter<TweenReseter>(instaButton, Slide(instaButton, Vector3.zero, new Vector3(0, 240, 0), 0.3f));
         });
+        Button(heartGo, heart, "onClick");
 
         GameObject roomSelect = Obj("RoomSelectUI", ui, 0, 0, false);
-        Label("ChooseRoom", roomSelect, "Choose a room to decorate");
-        Add<LabelColorByLobbyMode>(roomSelect.transform.Find("ChooseRoom").gameObject);
+        Add<LabelColorByLobbyMode>(Label("ChooseRoom", roomSelect, "Choose a room to decorate").gameObject);
         for (int i = 1; i < RoomCount; i++) Button("AddRoom" + i, roomSelect, selectors[i], "open");
         Add<RoomUISwitcher>(lobby, r => r.ui = new[] { roomSelect });
 
@@ -143,7 +130,6 @@ public static class LobbyScene
         GameObject inventoryGo = Obj("InventoryPanel", ui);
         GameObject inventoryList = Obj("Inventory", inventoryGo, 0, 0, false);
         GameObject itemPrefab = Obj("Item", prefabs, 0, 0, false);
-        Add<UISprite>(itemPrefab, s => s.spriteName = "ui_inventory_slot");
         Add<UIButton>(itemPrefab);
         Label("Name", itemPrefab);
         UILabel placing = Label("Placing", inventoryList);
@@ -161,19 +147,14 @@ public static class LobbyScene
         // Options, links and the rate dialog.
         GameObject rateGo = Obj("RateDialog", ui);
         GameObject rateContent = Obj("Content", rateGo, 0, 0, false);
-        Label("Text", rateContent, "Do you enjoy the game? Rate us!");
         RateDialog rate = Add<RateDialog>(rateGo, r => r.content = rateContent);
-        Add<TweenReseter>(rateGo, r => { r.playForwardOnEnable = false; r.tweens = new UITweener[] { Add<TweenScale>(rateContent, t => { t.from = Vector3.zero; t.duration = 0.3f; t.enabled = false; }) }; });
+        Reseter<TweenReseter>(rateGo, Scale(rateContent, Vector3.zero, Vector3.one, 0.3f));
         Button("GoRate", rateContent, rate, "goToRate");
         Button("Later", rateContent, rate, "cancelGame");
 
         GameObject options = Obj("Options", ui);
         GameObject optionGroup = Obj("Group", options, 0, 0, false);
-        OptionTweenReseter optionAnim = Add<OptionTweenReseter>(optionGroup, r =>
-        {
-            r.playForwardOnEnable = false;
-            r.tweens = new UITweener[] { Add<TweenScale>(optionGroup, t => { t.from = Vector3.zero; t.duration = 0.3f; t.enabled = false; }) };
-        });
+        OptionTweenReseter optionAnim = Reseter<OptionTweenReseter>(optionGroup, Scale(optionGroup, Vector3.zero, Vector3.one, 0.3f));
         OptionShower optionShower = Add<OptionShower>(options, o => { o.optionGroup = optionGroup; o.optionGroupAnim = optionAnim; });
         Button("OptionButton", options, optionShower, "toggle");
         Add<Translator>(Label("Title", optionGroup).gameObject, t => t.wordId = "option");
@@ -187,11 +168,9 @@ public static class LobbyScene
         GameObject noAdsGo = Obj("NoAdsButton", optionGroup);
         GameObject noAdsLoading = Obj("Loading", noAdsGo, 0, 0, false);
         Label("Text", noAdsLoading, "...");
-        NoAds noAds = Add<NoAds>(noAdsGo, n => { n.indexOfIap = IapNoAds; n.loading = noAdsLoading; });
-        Add<UIButton>(noAdsGo, b => Wire(b.onClick, noAds, "onNoAdsButtonClick"));
+        Button(noAdsGo, Add<NoAds>(noAdsGo, n => { n.indexOfIap = IapNoAds; n.loading = noAdsLoading; }), "onNoAdsButtonClick");
 
-        BuildShop(ui, infos, windows, modes, shopEvent);
-        windows.storeWindow = ui.transform.Find("ShopWindow").gameObject;
+        windows.storeWindow = BuildShop(ui, infos, windows, modes, shopEvent);
     }
 
     // A piece as its prefab: four rotations (one for a room or floor tile), each with its sprite, its
@@ -209,11 +188,10 @@ public static class LobbyScene
         {
             sprites[r] = Obj("Sprite" + r, go);
             string name = m.spriteName + (onCells ? "_" + r : "");
-            Add<SpriteRenderer>(sprites[r], s => s.sprite = Picture(name, onCells ? 50 : 1000, onCells ? 25 : 800));
+            Add<SpriteRenderer>(sprites[r], s => s.sprite = Pic(name, onCells ? 50 : 1000, onCells ? 25 : 800));
             shadows[r] = Add<SpriteRenderer>(Obj("Shadow" + r, go), s => { s.sprite = Pic("shadow"); s.enabled = false; });
             if (!onCells) continue;
             regions[r] = Obj("Region" + r, go, 0, 0, false);
-            Add<SpriteRenderer>(regions[r], s => s.sprite = Pic("region"));
             wallShadows[r] = Add<SpriteRenderer>(Obj("WallShadow" + r, go), s => { s.sprite = Pic("wall_shadow"); s.enabled = false; });
         }
         BoxCollider2D box = Box(go, 1f, 0.5f, null, true);
@@ -221,7 +199,7 @@ public static class LobbyScene
         if (m.type == FunitureType.ROOM) box.offset = new Vector2(0, 2.5f);
         if (m.type == FunitureType.FLOOR_TILE) box.offset = new Vector2(0, 1.2f);
         Add<LeanSelectable>(go);
-        Add<TweenScale>(go, t => { t.duration = 0.2f; t.enabled = false; });
+        Scale(go, Vector3.one, Vector3.one, 0.2f);
         if (m.funitureId == FunitureId.MOVIE_PROJECTOR_1)
         {
             GameObject beam = Obj("Beam", go);
@@ -254,24 +232,11 @@ public static class LobbyScene
         return go;
     }
 
-    static UnityEngine.Sprite Picture(string name, int w, int h)
-    {
-        UnityEngine.Sprite s = UnityEngine.Sprite.Create(new Texture2D(w, h), new Rect(0, 0, w, h), new Vector2(0.5f, 0.5f));
-        s.name = name;
-        return s;
-    }
-
     static void Boundary(GameObject grid, float x, float y, float w, float h)
     {
         GameObject b = Obj("Boundary", grid, x, y);
         b.tag = "Boundary";
         Box(b, w, h, null, true);
-    }
-
-    static TweenReseter SlideOut(GameObject button, Vector3 to)
-    {
-        TweenPosition slide = Add<TweenPosition>(button, t => { t.to = to; t.duration = 0.3f; t.enabled = false; });
-        return Add<TweenReseter>(button, r => { r.playForwardOnEnable = false; r.tweens = new UITweener[] { slide }; });
     }
 
     static void EditPanel<T>(string name, GameObject ui, FunitureEditor editor, params string[] buttons) where T : EditorButtonShower
@@ -285,19 +250,18 @@ public static class LobbyScene
     static void SoundButton(string name, GameObject parent, bool isBgm)
     {
         GameObject go = Obj(name, parent);
-        SoundOption option = Add<SoundOption>(go, o =>
+        Button(go, Add<SoundOption>(go, o =>
         {
             o.isBgm = isBgm;
             o.icon = Add<UISprite>(go);
             o.onSprite = isBgm ? "ui_bgm_on" : "ui_effect_on";
             o.offSprite = isBgm ? "ui_bgm_off" : "ui_effect_off";
-        });
-        Add<UIButton>(go, b => Wire(b.onClick, option, "toggle"));
+        }), "toggle");
     }
 
     // The shop window: the brand logos, whose centred one picks the page of furniture cards, and the
     // offers (packs, memberships, coins, a free piece).
-    static void BuildShop(GameObject ui, FunitureInfos infos, WindowManager windows, LobbyModeEvent modes, EventSender shopEvent)
+    static GameObject BuildShop(GameObject ui, FunitureInfos infos, WindowManager windows, LobbyModeEvent modes, EventSender shopEvent)
     {
         GameObject shopGo = Obj("ShopWindow", ui, 0, 0, false);
         UIButton close = Button("Close", shopGo, windows, "hide", WindowManager.STORE);
@@ -316,12 +280,11 @@ public static class LobbyScene
         {
             Brand brand = (Brand)(i - 1);
             logos[i] = Sprite(((int)brand).ToString(), logoGrid, infos.getBrandUISpriteName(brand));
-            GameObject logo = logos[i].gameObject;
-            Add<UIButton>(logo, b => Wire(b.onClick, center, "centerOn", logo));
+            Button(logos[i].gameObject, center, "centerOn", logos[i].gameObject);
             dots[i] = Sprite("Dot" + i, navigation, "ui_dot");
             brandPages[i] = Obj("Page_" + brand, list, 0, 0, false);
         }
-        Add<LogoNavigator>(logosGo, l => l.logos = logos);
+        LogoNavigator navigator = Add<LogoNavigator>(logosGo, l => l.logos = logos);
         GameObject brandLogo = Obj("BrandLogo", shopGo);
         BrandLogoButtonEventHandler brandHandler = Add<BrandLogoButtonEventHandler>(brandLogo, b =>
         {
@@ -329,16 +292,15 @@ public static class LobbyScene
             b.brandName = Label("Name", brandLogo);
         });
         GameObject generalBG = Obj("GeneralBG", shopGo, 0, 0, false);
-        Add<UISprite>(generalBG, s => s.spriteName = "ui_general_bg");
-        Add<UIScrollView>(list);
+        UIScrollView scrollView = Add<UIScrollView>(list);
         Add<Shop>(shopGo, s =>
         {
-            s.logoNavigator = logosGo.GetComponent<LogoNavigator>();
+            s.logoNavigator = navigator;
             s.navigations = dots;
             s.brand = brandPages;
-            s.switchAnimFunitureList = Add<TweenPosition>(list, t => { t.from = new Vector3(0, -50, 0); t.duration = 0.3f; t.enabled = false; });
-            s.generalSwitchAnimBG = Add<TweenPosition>(generalBG, t => { t.from = new Vector3(0, -50, 0); t.duration = 0.3f; t.enabled = false; });
-            s.funitureListUIScrollView = list.GetComponent<UIScrollView>();
+            s.switchAnimFunitureList = Slide(list, new Vector3(0, -50, 0), Vector3.zero, 0.3f);
+            s.generalSwitchAnimBG = Slide(generalBG, new Vector3(0, -50, 0), Vector3.zero, 0.3f);
+            s.funitureListUIScrollView = scrollView;
             s.scrollViewCenterItemEvent = center;
             s.brandLogoButton = brandHandler;
             s.generalFurnitureBG = generalBG;
@@ -352,10 +314,10 @@ public static class LobbyScene
         // Offers on the general page.
         GameObject general = brandPages[0];
         GameObject packsGo = Obj("Packs", general);
-        GameObject gamePack = IapButton("GamePack", packsGo, IapGamePack, "Game pack $6.99");
-        GameObject princessPack = IapButton("PrincessPack", packsGo, IapPrincessPack, "Princess pack $11.99");
-        Reward(gamePack, Add<GamePackRewarder>(gamePack).onPurchaseResult);
-        Reward(princessPack, Add<PrincessPackRewarder>(princessPack).onPurchaseResult);
+        GameObject gamePack = Obj("GamePack", packsGo);
+        IapButton(gamePack, IapGamePack, Add<GamePackRewarder>(gamePack).onPurchaseResult);
+        GameObject princessPack = Obj("PrincessPack", packsGo);
+        IapButton(princessPack, IapPrincessPack, Add<PrincessPackRewarder>(princessPack).onPurchaseResult);
         FurniturePackage package = Add<FurniturePackage>(packsGo, p => p.packs = new[] { gamePack, princessPack });
         Add<TimeCountDown>(Label("PackTimer", packsGo).gameObject, t =>
         {
@@ -366,23 +328,20 @@ public static class LobbyScene
             t.onMeetZero = new EventDelegate(package, "refresh");
         });
         Restorerer restorerer = Add<Restorerer>(general);
-        Reward(IapButton("BuyGold", general, IapGold, "Gold membership"), restorerer.onRestoreGoldMembership);
-        Reward(IapButton("BuyPlatinum", general, IapGold + 1, "Platinum membership"), restorerer.onRestorePlatinumMembership);
-        Reward(IapButton("BuyDiamond", general, IapGold + 2, "Diamond membership"), restorerer.onRestoreDiamondMembership);
+        IapButton(Obj("BuyGold", general), IapGold, restorerer.onRestoreGoldMembership);
+        IapButton(Obj("BuyPlatinum", general), IapGold + 1, restorerer.onRestorePlatinumMembership);
+        IapButton(Obj("BuyDiamond", general), IapGold + 2, restorerer.onRestoreDiamondMembership);
         GameObject coinPack = Obj("CoinPack", general);
-        Label("Text", coinPack, "10000 coins $0.99");
         GameObject coinLoading = Obj("Loading", coinPack, 0, 0, false);
         Label("Text", coinLoading, "...");
-        InAppPackageConsumablePurchaser coinPurchaser = Add<InAppPackageConsumablePurchaser>(coinPack, c =>
+        Button(coinPack, Add<InAppPackageConsumablePurchaser>(coinPack, c =>
         {
             c.index = IapCoinPack;
             c.package = new[] { new InAppPackageConsumablePurchaser.InAppItem { prefName = "coin", add = 10000 } };
             c.loading = coinLoading;
             c.updateUISender = shopEvent;
-        });
-        Add<UIButton>(coinPack, b => Wire(b.onClick, coinPurchaser, "buy"));
-        FurnitureRewarder gift = Add<FurnitureRewarder>(general, r => { r.id = FunitureId.CAT_BOX; r.shopUIEventSender = shopEvent; });
-        Label("Text", Button("FreeGift", general, gift, "reward").gameObject, "Free furniture");
+        }), "buy");
+        Button("FreeGift", general, Add<FurnitureRewarder>(general, r => { r.id = FunitureId.CAT_BOX; r.shopUIEventSender = shopEvent; }), "reward");
 
         GameObject userRoom = Obj("UserRoom", shopGo);
         Add<RandomUserRoom>(userRoom, r =>
@@ -402,6 +361,7 @@ public static class LobbyScene
                 l.eventType = LifeCycleEvent.ENABLE;
                 l.callBacks = new[] { new EventDelegate(shopEvent, "sendEvent") };
             });
+        return shopGo;
     }
 
     static void Card(GameObject page, FunitureModel m, EventSender shopEvent)
@@ -418,12 +378,12 @@ public static class LobbyScene
             p.shopUIEventSender = shopEvent;
         });
         Add<UISprite>(buy, s => s.spriteName = "ui_btn_buy");
-        Add<UIButton>(buy, b => Wire(b.onClick, purchaser, "onTryBuy"));
+        Button(buy, purchaser, "onTryBuy");
         if (m.funitureId == FunitureId.DEVELOPER_DESK)
         {
             purchaser.iapCode = "oneroom_developer_desk";
             purchaser.iapPrice = 1.99;
-            Reward(IapButton("BuyWithMoney", card, IapDeveloperDesk, "$1.99"), purchaser.buyByInAppResult);
+            IapButton(Obj("BuyWithMoney", card), IapDeveloperDesk, purchaser.buyByInAppResult);
         }
         Add<FunitureInfoBinder>(card, b =>
         {
@@ -439,17 +399,10 @@ public static class LobbyScene
     }
 
     // A real-money button: Tan's purchaser buys the product and passes the answer on.
-    static GameObject IapButton(string name, GameObject parent, int product, string text)
+    static void IapButton(GameObject go, int product, UnityEngine.Events.UnityAction<bool> onResult)
     {
-        GameObject go = Obj(name, parent);
-        Label("Text", go, text);
         Tan.IAP.InAppPurchaser iap = Add<Tan.IAP.InAppPurchaser>(go, p => p.iapIndex = product);
-        Add<UIButton>(go, b => Wire(b.onClick, iap, "buy"));
-        return go;
-    }
-
-    static void Reward(GameObject iapButton, UnityEngine.Events.UnityAction<bool> handler)
-    {
-        iapButton.GetComponent<Tan.IAP.InAppPurchaser>().onPurchaseResult.AddListener(handler);
+        iap.onPurchaseResult.AddListener(onResult);
+        Button(go, iap, "buy");
     }
 }

@@ -3,8 +3,8 @@
 // and the windows with their buttons wired to the handlers the code offers.
 using System;
 using System.Reflection;
-using UnityEngine;
 using EZObjectPools;
+using UnityEngine;
 using static SceneKit;
 
 public static class PoPongScene
@@ -12,18 +12,19 @@ public static class PoPongScene
     // PoPong's stage brands: every Brand but UNBRANDED and HELLO_WORLD (PoPongGameManager.numOfBrand).
     static readonly int BrandCount = TanUtil.GetEnumEntries<Brand>() - 2;
     const int LevelSets = 3;
-    static readonly string[] Effects = { "Effect_Targeting", "Effect_Explosion_Line_Horizontal", "Effect_Explosion_Line_Vertical",
-        "Effect_Explosion", "Effect_Explosion_Star", "Effect_Explosion_Wrong_Input" };
+    static readonly string[] Effects = { "Effect_Targeting", "Effect_Explosion", "Effect_Explosion_Star", "Effect_Explosion_Wrong_Input" };
+    // The explosion lines, whose sprite the code stretches over the cells they cross.
+    static readonly string[] Lines = { "Effect_Explosion_Line_Horizontal", "Effect_Explosion_Line_Vertical" };
 
     public static void Build()
     {
-        Common.Build();
-        GameObject ui = Common.UIRoot;
+        GameObject ui = Common.Build();
         Engine.AddLayer("Block");
         // Taps on a UI collider stay off the board (TouchUIChecker).
-        Add<UICamera>(GameObject.Find("Main Camera"), c => c.eventReceiverMask = LayerMask.GetMask("UI"));
+        Add<UICamera>(Camera.main.gameObject, c => c.eventReceiverMask = LayerMask.GetMask("UI"));
 
-        Make<FunitureInfos>("@FunitureInfos", null, f => f.infos = FurnitureCatalogue.Load());
+        FunitureModel[] catalogue = FurnitureCatalogue.Load();
+        Make<FunitureInfos>("@FunitureInfos", null, f => f.infos = catalogue);
         GameManager gameManager = Make<GameManager>("@GameManager");
         Lean.Touch.LeanTouch leanTouch = Make<Lean.Touch.LeanTouch>("LeanTouch");
         GameObject prefabs = Obj("Prefabs", null, 0, 0, false);
@@ -67,13 +68,19 @@ public static class PoPongScene
         }
         foreach (string name in Effects)
             Pool(name, container, Effect(name, prefabs, 0.5f), 4);
+        foreach (string name in Lines)
+        {
+            GameObject line = Effect(name, prefabs, 0.5f);
+            Add<SpriteRenderer>(line, r => { r.sprite = Pic(name.ToLowerInvariant()); r.drawMode = SpriteDrawMode.Sliced; });
+            Pool(name, container, line, 4);
+        }
         GameObject scoreText = Obj("ScorePopup", prefabs);
         Add<UILabel>(scoreText);
         Add<ScoreLabel>(scoreText);
         Add<SelfDeactivater>(scoreText, d => d.after = 0.8f);
         EZObjectPool scorePool = Pool("ScorePopupPool", ui, scoreText, 4);
         EZObjectPool circleClickPool = Pool("CircleClickPool", container, Effect("Effect_CircleClick", prefabs, 0.4f), 4);
-        EZObjectPool circlePool = Pool("CirclePool", container, Effect("Effect_TimePauseCircle", prefabs, 0f), 4);
+        EZObjectPool circlePool = Pool("CirclePool", container, Obj("Effect_TimePauseCircle", prefabs), 4);
 
         // ---- stage design per brand
         Make<PopongLevelDesign>("@LevelDesign", null, d => SetField(d, "stageFactor", Array.ConvertAll(new int[BrandCount], b => new StageFactor
@@ -107,8 +114,8 @@ public static class PoPongScene
         GameObject skillSlot = slot.gameObject;
         GameObject speedGo = Obj("PoPongSpeed", ui, 0, 7.6f);
         UILabel speedLabel = Label("SpeedLabel", speedGo, "");
-        Add<TweenPosition>(speedGo, t => { t.from = new Vector3(0, 10f); t.to = new Vector3(0, 7.6f); t.duration = 0.3f; t.enabled = false; });
-        Add<TweenPosition>(speedGo, t => { t.from = new Vector3(0, 7.6f); t.to = new Vector3(0, 10f); t.duration = 0.3f; t.enabled = false; });
+        Slide(speedGo, new Vector3(0, 10f), new Vector3(0, 7.6f), 0.3f);
+        Slide(speedGo, new Vector3(0, 7.6f), new Vector3(0, 10f), 0.3f);
         PoPongSpeed speed = Add<PoPongSpeed>(speedGo, s => s.speedLabel = speedLabel);
 
         PoPongPlayer player = Make<PoPongPlayer>("@PoPongPlayer", null, p => p.scoreAnimPool = scorePool);
@@ -135,8 +142,7 @@ public static class PoPongScene
 
         // ---- time pause effect: icon animation, then a count bar over the pause
         GameObject timePauseIcon = Obj("TimePauseIcon", ui, 0, 2, false);
-        Add<UISprite>(timePauseIcon, s => s.spriteName = "ui_time_pause");
-        TweenScale iconAnim = Add<TweenScale>(timePauseIcon, t => { t.from = Vector3.zero; t.to = Vector3.one; t.duration = 0.5f; });
+        TweenScale iconAnim = Scale(timePauseIcon, Vector3.zero, Vector3.one, 0.5f, true);
         Add<TweenReset>(timePauseIcon);
         UISprite countBar = Sprite("TimePauseCountBar", ui, "ui_count_bar", 0, 7.9f);
         countBar.gameObject.SetActive(false);
@@ -152,7 +158,7 @@ public static class PoPongScene
         SameColorPop sameColorPop = Make<SameColorPop>("SameColorPop", skillSlot, s => { s.scoreAnimPool = scorePool; s.triggerProb = 10; });
         TimePause timePause = Make<TimePause>("TimePause", skillSlot, s => { s.basePauseTime = 3; s.pauseTimePerLevel = 1; s.timePauseEffect = timePauseEffect; s.triggerProb = 10; });
         timePauseEffect.onEffectEnd.AddListener(timePause.stop);
-        foreach (FunitureModel info in FurnitureCatalogue.Load())
+        foreach (FunitureModel info in catalogue)
             if (info.passiveBonus > 0)
                 Make<PopScoreAddPassive>("Passive_" + info.funitureId, skillSlot, p => p.funiture = info.funitureId);
         foreach (SKillType t in Enum.GetValues(typeof(SKillType)))
@@ -165,45 +171,39 @@ public static class PoPongScene
         // ---- windows
         WindowManager windows = Make<WindowManager>("@WindowManager");
         GameObject tutorial = Obj("TutorialWindow", ui, 0, 0, false);
-        Label("TutorialText", tutorial, "Tap an empty cell: same-coloured blocks in line with it pop.");
         PoPongTutorial tutorialDone = Make<PoPongTutorial>("@Tutorial", null, t => { t.leanTouch = leanTouch; t.windowManager = windows; });
         UIButton doneButton = Button("TutorialDoneButton", tutorial, gameManager, "onDoneTutorial");
         Wire(doneButton.onClick, tutorialDone, "onDone");
 
         GameObject pauseWindow = Obj("PauseWindow", ui, 0, 0, false);
-        Label("PauseTitle", pauseWindow, "Pause");
         DialogManager pauseDialog = Add<DialogManager>(pauseWindow, d => d.pauseTimeScale = 0);
         Add<InvokeOnEnable>(pauseWindow, i => i.onInvoke.AddListener(pauseDialog.show));
         Button("ResumeButton", pauseWindow, pauseDialog, "hide");
         SceneMover toLobby = Make<SceneMover>("@ToLobby", null, m => m.target = "Lobby");
         Wire(Button("PauseHomeButton", pauseWindow, pauseDialog, "hide").onClick, toLobby, "move");
         Pause pause = Make<Pause>("@Pause", null, p => p.window = pauseWindow);
-        Wire(Add<UIButton>(pauseButton.gameObject).onClick, pause, "pause");
+        Button(pauseButton.gameObject, pause, "pause");
 
         GameObject chanceDialog = Obj("OneMoreChanceDialog", ui, 0, 0, false);
-        Label("OneMoreChanceText", chanceDialog, "One more chance? Watch a video to clear the board.");
         PopongOneMoreChance chance = Make<PopongOneMoreChance>("OneMoreChance", null, c => c.dialog = chanceDialog);
         Button("AcceptButton", chanceDialog, chance, "giveChance");
         Button("RefuseButton", chanceDialog, chance, "refuseChance");
 
-        Label("ResultTitle", resultWindow, "Result");
-        Label("ResultBestLabel", resultWindow, "Best");
         UILabel bestScore = Label("ResultBestScore", resultWindow, "0");
         ScoreSyncronizer sync = Make<ScoreSyncronizer>("@ScoreSyncronizer", null, s => s.bestScore = bestScore);
         Add<InvokeOnEnable>(resultWindow, i => i.onInvoke.AddListener(sync.syncBestScore));
         UIButton home = Button("ResultHomeButton", resultWindow, toLobby, "move");
-        Add<TweenScale>(home.gameObject, t => { t.from = Vector3.zero; t.to = Vector3.one; t.duration = 0.3f; });
+        Scale(home.gameObject, Vector3.zero, Vector3.one, 0.3f, true);
         Add<TweenReset>(home.gameObject, t => t.playForwardOnEnable = false);
         Add<ResultHomeButtonShower>(home.gameObject);
         Make<PoPongResultShower>("@ResultShower", null, r => { r.resultCollector = collector; r.windowManager = windows; });
 
         GameObject nextPopUp = Obj("NextStagePopUp", ui, 0, 0, false);
-        Label("NextStageText", nextPopUp, "Stage Clear! Next blocks:");
         UI2DSprite[] thumbs = new UI2DSprite[BlockGenerator.BLOCK_VARIATION_NUM];
         for (int i = 0; i < thumbs.Length; i++) thumbs[i] = Make<UI2DSprite>("Thumb" + i, nextPopUp, null, -3.5f + i, 1);
         DialogManager nextDialog = Add<DialogManager>(nextPopUp, d => d.pauseTimeScale = 1);
-        TweenScale nextShow = Add<TweenScale>(nextPopUp, t => { t.from = Vector3.zero; t.to = Vector3.one; t.duration = 0.3f; t.enabled = false; });
-        TweenScale nextHide = Add<TweenScale>(nextPopUp, t => { t.from = Vector3.one; t.to = Vector3.zero; t.duration = 0.3f; t.enabled = false; });
+        TweenScale nextShow = Scale(nextPopUp, Vector3.zero, Vector3.one, 0.3f);
+        TweenScale nextHide = Scale(nextPopUp, Vector3.one, Vector3.zero, 0.3f);
         NextPopUpAnim nextAnim = Add<NextPopUpAnim>(nextPopUp, a => { a.showAnim = new UITweener[] { nextShow }; a.hideAnim = new UITweener[] { nextHide }; });
 
         windows.tutorialWindow = tutorial;
@@ -214,38 +214,31 @@ public static class PoPongScene
 
         // ---- between-stage assist: choose coins or a skill potion before the countdown ends
         GameObject choose = Obj("AssistChooseUI", ui, 0, -3, false);
-        Label("ChooseOneLabel", choose, "Choose one!");
-        TweenScale chooseShow = Add<TweenScale>(choose, t => { t.from = Vector3.zero; t.to = Vector3.one; t.duration = 0.3f; t.enabled = false; });
-        TweenScale chooseHide = Add<TweenScale>(choose, t => { t.from = Vector3.one; t.to = Vector3.zero; t.duration = 0.3f; t.enabled = false; });
+        UILabel chooseOne = Label("ChooseOneLabel", choose, "Choose one!");
+        TweenScale chooseShow = Scale(choose, Vector3.zero, Vector3.one, 0.3f);
+        TweenScale chooseHide = Scale(choose, Vector3.one, Vector3.zero, 0.3f);
         GameObject countDown = Obj("AssistCountDown", choose, 0, -1, false);
-        Sprite("AssistCountDownBar", countDown, "ui_count_bar");
-        TweenScale countDownAnim = Add<TweenScale>(countDown, t => { t.from = Vector3.one; t.to = new Vector3(0, 1, 1); t.duration = 3f; });
+        TweenScale countDownAnim = Scale(countDown, Vector3.one, new Vector3(0, 1, 1), 3f, true);
         Add<TweenReset>(countDown);
         GameObject getCoin = Obj("GetCoinAssist", choose, -2, 0);
-        Label("GetCoinLabel", getCoin, "+300 coins");
         GameObject skillUp = Obj("SkillUpAssist", choose, 2, 0);
-        Label("SkillUpLabel", skillUp, "Skill potion");
         GameObject rewardAnim = Obj("RewardCoinAnim", ui, 0, 9, false);
-        Sprite("RewardCoin", rewardAnim, "ui_coin");
         Add<SelfDeactivater>(rewardAnim, d => d.after = 1f);
         PopongAssist assist = Make<PopongAssist>("@PopongAssist", null, a =>
         {
-            a.chooseUIGo = choose; a.chooseOneLabel = choose.transform.Find("ChooseOneLabel").GetComponent<UILabel>();
+            a.chooseUIGo = choose; a.chooseOneLabel = chooseOne;
             a.skillUpTrans = skillUp.transform; a.getCoinTrans = getCoin.transform; a.countDownGo = countDown;
             a.assistShowAnim = new UITweener[] { chooseShow }; a.assistHideAnim = new UITweener[] { chooseHide };
         });
         Wire(countDownAnim.onFinished, assist, "onCountDownEnd");
         Wire(chooseHide.onFinished, assist, "deactivateChooseUI");
-        GetCoinAssist coinAssist = Add<GetCoinAssist>(getCoin, g => { g.popongAssist = assist; g.rewardAnim = rewardAnim; g.coinAmount = 300; });
-        Wire(Add<UIButton>(getCoin).onClick, coinAssist, "onAssist");
+        Button(getCoin, Add<GetCoinAssist>(getCoin, g => { g.popongAssist = assist; g.rewardAnim = rewardAnim; g.coinAmount = 300; }), "onAssist");
         SkillPotion potion = Add<SkillPotion>(skillUp, p =>
         {
             p.originProb = 10; p.targetProb = 30; p.potionGo = skillUp;
             p.activeSkill = new BlockSkill[] { explosion, sameColorPop, timePause };
         });
-        UIButton skillUpButton = Add<UIButton>(skillUp);
-        Wire(skillUpButton.onClick, potion, "onReward");
-        Wire(skillUpButton.onClick, assist, "onAssistEnd");
+        Wire(Button(skillUp, potion, "onReward").onClick, assist, "onAssistEnd");
         Add<InvokeOnEnable>(choose, i => i.onInvoke.AddListener(potion.tryToGenerate));
 
         // ---- game manager and stage flow
@@ -275,17 +268,12 @@ public static class PoPongScene
         return mark;
     }
 
+    // An effect that goes back to its pool after its life.
     static GameObject Effect(string name, GameObject prefabs, float life)
     {
         GameObject effect = Obj(name, prefabs);
-        Add<SpriteRenderer>(effect, r => { r.sprite = Pic(name.ToLowerInvariant()); r.drawMode = SpriteDrawMode.Sliced; });
-        if (life > 0) Add<SelfDeactivater>(effect, d => d.after = life);
+        Add<SelfDeactivater>(effect, d => d.after = life);
         return effect;
-    }
-
-    static EZObjectPool Pool(string name, GameObject parent, GameObject template, int size)
-    {
-        return Make<EZObjectPool>(name, parent, p => { p.Template = template; p.PoolName = name; p.PoolSize = size; p.AutoResize = true; p.InstantiateOnAwake = true; });
     }
 
     // A private [SerializeField] set as the inspector would.

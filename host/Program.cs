@@ -1,6 +1,5 @@
 // Console entry: `host <Lobby|PoPong> [--prefs FILE] [--seed N]`, then one command a line on standard input.
 using System;
-using UnityEngine;
 
 public static class Program
 {

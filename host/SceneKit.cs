@@ -1,7 +1,9 @@
 // Helpers with which the host's scenes are built in code, as the engine's scene files and inspector would.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Reflection;
+using EZObjectPools;
 using UnityEngine;
 
 public static class SceneKit
@@ -62,20 +64,46 @@ public static class SceneKit
         return Make<UISprite>(name, parent, s => s.spriteName = sprite, x, y);
     }
 
-    /// <summary>An NGUI button whose onClick runs target.method(args), as wired in the inspector.</summary>
+    /// <summary>A new NGUI button whose onClick runs target.method(args), as wired in the inspector.</summary>
     public static UIButton Button(string name, GameObject parent, MonoBehaviour target, string method, params object[] args)
     {
-        UIButton b = Make<UIButton>(name, parent);
+        return Button(Obj(name, parent), target, method, args);
+    }
+
+    /// <summary>Makes an object an NGUI button whose onClick runs target.method(args).</summary>
+    public static UIButton Button(GameObject go, MonoBehaviour target, string method, params object[] args)
+    {
+        UIButton b = Add<UIButton>(go);
         Wire(b.onClick, target, method, args);
         return b;
     }
 
-    public static EventDelegate Wire(System.Collections.Generic.List<EventDelegate> list, MonoBehaviour target, string method, params object[] args)
+    public static void Wire(List<EventDelegate> list, MonoBehaviour target, string method, params object[] args)
     {
         EventDelegate d = new EventDelegate(target, method);
         for (int i = 0; i < args.Length; i++) d.parameters[i].value = args[i];
         list.Add(d);
-        return d;
+    }
+
+    public static TweenScale Scale(GameObject go, Vector3 from, Vector3 to, float duration, bool play = false)
+    {
+        return Add<TweenScale>(go, t => { t.from = from; t.to = to; t.duration = duration; t.enabled = play; });
+    }
+
+    public static TweenPosition Slide(GameObject go, Vector3 from, Vector3 to, float duration)
+    {
+        return Add<TweenPosition>(go, t => { t.from = from; t.to = to; t.duration = duration; t.enabled = false; });
+    }
+
+    /// <summary>A reseter that plays its tweens when the code asks, not on enable.</summary>
+    public static T Reseter<T>(GameObject go, params UITweener[] tweens) where T : TweenReseter
+    {
+        return Add<T>(go, r => { r.playForwardOnEnable = false; r.tweens = tweens; });
+    }
+
+    public static EZObjectPool Pool(string name, GameObject parent, GameObject template, int size)
+    {
+        return Make<EZObjectPool>(name, parent, p => { p.Template = template; p.PoolSize = size; p.AutoResize = true; });
     }
 
     public static BoxCollider2D Box(GameObject go, float w, float h, string layer = null, bool trigger = false)
@@ -89,5 +117,11 @@ public static class SceneKit
 
     public static AudioClip Clip(string name) { AudioClip c = AudioClip.Create(name, 1, 1, 44100, false); c.name = name; return c; }
 
-    public static UnityEngine.Sprite Pic(string name) { UnityEngine.Sprite s = UnityEngine.Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f)); s.name = name; return s; }
+    /// <summary>A sprite of that name, w x h pixels at 100 to a unit.</summary>
+    public static UnityEngine.Sprite Pic(string name, int w = 1, int h = 1)
+    {
+        UnityEngine.Sprite s = UnityEngine.Sprite.Create(new Texture2D(w, h), new Rect(0, 0, w, h), new Vector2(0.5f, 0.5f));
+        s.name = name;
+        return s;
+    }
 }

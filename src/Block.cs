@@ -126,17 +126,12 @@ public class Block : MonoBehaviour, IHittable
 		poolContainer.getObject("Effect_Explosion", thisTrans.position);
 	}
 
-	public void onRemoveFromCell(int dir)
-	{
-		onRemoveFromCell(dir, false);
-	}
-
 	/// <summary>
 	/// The block is already off BlockGenerator's board; it stops being hit at once, flies off in dir
 	/// (a PoPongPlayer hit side) and goes back to the pool. A block popped by a skill earns its own
 	/// score, as the skill's score label shows.
 	/// </summary>
-	public void onRemoveFromCell(int dir, bool bySkill)
+	public void onRemoveFromCell(int dir, bool bySkill = false)
 	{
 		isPop = true;
 		hitCollider.enabled = false;

@@ -16,12 +16,10 @@ public abstract class BlockActiveSkill : BlockSkill
 	/// The level comes from the furniture owned, which FunitureInfos reads in its own Start, so it
 	/// is set here and not in Awake.
 	/// </summary>
-	protected virtual void Start()
+	private void Start()
 	{
 		onSetSpec();
 	}
 
-	protected virtual void onSetSpec()
-	{
-	}
+	protected abstract void onSetSpec();
 }

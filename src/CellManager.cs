@@ -16,14 +16,9 @@ public class CellManager : Singleton<CellManager>
     }
 
     // The marks go, and the cells go back to their committed state, so a spot the piece only passed
-    // over stays free; after a commit the piece's new cells stay filled.
-    public void clearSeletedCell()
-    {
-        clearSeletedCell(false);
-    }
-
-    // isClean empties the cells instead, for a piece that is erased.
-    public void clearSeletedCell(bool isClean)
+    // over stays free; after a commit the piece's new cells stay filled. isClean empties the cells
+    // instead, for a piece that is erased.
+    public void clearSeletedCell(bool isClean = false)
     {
         for (int i = 0; i < selectedCells.Count; i++)
         {

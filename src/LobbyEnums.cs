@@ -14,8 +14,7 @@ public enum LobbyMode
     EDITING
 }
 
-// Furniture brands. The shop's pages are indexed by the value plus one, so the unbranded page is 0;
-// PoPong leaves out two entries (UNBRANDED and HELLO_WORLD) from its stage brands.
+// Furniture brands. The shop's pages are indexed by the value plus one, so the unbranded page is 0.
 public enum Brand
 {
     UNBRANDED = -1,

@@ -11,22 +11,19 @@ public class StringTyper : MonoBehaviour
     public UnityEvent onTypeEnd = new UnityEvent();
     [SerializeField]
     float delay = 0.1f;
-    string text = "";
 
-    public float Delay { get { return delay; } set { delay = value; } }
+    public float Delay { set { delay = value; } }
 
     public string displayString
     {
-        get { return text; }
         set
         {
-            text = value;
             StopAllCoroutines();
-            StartCoroutine(type());
+            StartCoroutine(type(value));
         }
     }
 
-    IEnumerator type()
+    IEnumerator type(string text)
     {
         UILabel label = GetComponent<UILabel>();
         label.text = "";

@@ -10,7 +10,7 @@ public class TimeTicker : MonoBehaviour
     [SerializeField]
     float tickInterval = 1f;
 
-    public float TickInterval { get { return tickInterval; } set { tickInterval = value; } }
+    public float TickInterval { set { tickInterval = value; } }
 
     public void start()
     {

@@ -3,19 +3,15 @@ using UnityEngine;
 using Xunit;
 
 // The rules the Lobby's jobs rest on, on the scene the host builds.
-public class LobbyRulesTests : System.IDisposable
+public class LobbyRulesTests
 {
-    public void Dispose() { Lobby.End(); }
-
-    static FunitureModel Model(FunitureId id) { return FurnitureCatalogue.Load()[(int)id]; }
-
     [Fact]
     public void MembershipDiscountIsTruncatedAndAnExactBalanceIsEnough()
     {
         Lobby.Start(("coin", "699"), ("MyMemberShip", 2));
         Lobby.Do("click ShopButton", "click Grid/0");
         FuniturePurchaser buyer = GameObject.Find("Card_CAT_BOX/Buy").GetComponent<FuniturePurchaser>();
-        FunitureModel odd = Model(FunitureId.CAT_BOX);
+        FunitureModel odd = Lobby.Model(FunitureId.CAT_BOX);
         odd.price = 999;
         buyer.init(odd);
         Assert.Equal("699", buyer.priceLabel.text);
@@ -52,9 +48,9 @@ public class LobbyRulesTests : System.IDisposable
     {
         Lobby.Start();
         Inventory inventory = GameObject.Find("@Inventory").GetComponent<Inventory>();
-        FunitureModel car = Model(FunitureId.BABY_CAR);
+        FunitureModel car = Lobby.Model(FunitureId.BABY_CAR);
         inventory.addFuniture(car);
-        inventory.addFuniture(Model(FunitureId.LAMP));
+        inventory.addFuniture(Lobby.Model(FunitureId.LAMP));
         Assert.Equal(1, car.id);
         car.isLanded = true;
         car.meetWall = true;
@@ -65,7 +61,7 @@ public class LobbyRulesTests : System.IDisposable
         Singleton<SaveAndLoader>.Instance.save(car);
         PlayerPrefs.Save();
 
-        Lobby.Restart();
+        Saves.Restart();
         FunitureModel[] back = Singleton<SaveAndLoader>.Instance.LoadList.ToArray();
         Assert.Equal(new[] { "Baby Car", "Lamp" }, back.Select(m => m.displayName));
         Assert.Equal((1, true, true, 3, 1001), (back[0].id, back[0].isLanded, back[0].meetWall, back[0].rotation, back[0].sortingOrder));

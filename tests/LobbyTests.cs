@@ -1,62 +1,10 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Starts the Lobby through the host on a prefs file of its own and drives it by commands.</summary>
-static class Lobby
+public class LobbyTests
 {
-    public static string PrefsPath;
-
-    /// <summary>Saved values before the start: an int is saved as an int, anything else as a string.
-    /// The pack offer's countdown starts now unless a value for it is given.</summary>
-    public static void Start(params (string key, object value)[] prefs)
-    {
-        PrefsPath = Path.GetTempFileName();
-        var all = prefs.Concat(new (string, object)[] { ("pivotTimepack", DateTime.Now.ToBinary()) }).GroupBy(p => p.Item1).Select(g => g.First());
-        File.WriteAllLines(PrefsPath, all.Select(p => (p.Item2 is int ? "i" : "s") + "\t" + p.Item1 + "\t" + p.Item2));
-        Restart();
-    }
-
-    /// <summary>A second start on the same prefs.</summary>
-    public static void Restart() { Host.Start("Lobby", PrefsPath, 0); }
-
-    public static void End() { File.Delete(PrefsPath); }
-
-    public static string Do(params string[] commands) { return string.Concat(commands.Select(Host.Do)); }
-
-    /// <summary>A saved value as the `prefs` command prints it.</summary>
-    public static string Pref(string name)
-    {
-        string line = Host.Do("prefs").Split('\n').FirstOrDefault(l => l.StartsWith(name + " = "));
-        return line == null ? null : line.Substring(name.Length + 3).TrimEnd();
-    }
-
-    public static FunitureModel Saved(int id) { return TanUtil.deserializeStringSerializedToObj<FunitureModel>(PlayerPrefs.GetString("ownFuniture" + id)); }
-
-    /// <summary>An owned piece as the game saves it.</summary>
-    public static string Piece(FunitureId id, int ownId, bool landed = false, float x = 0, float y = 0, float z = 0, int rotation = 0, int sorting = 0)
-    {
-        FunitureModel m = FurnitureCatalogue.Load()[(int)id];
-        m.id = ownId;
-        m.isLanded = landed;
-        m.rotation = rotation;
-        m.sortingOrder = sorting;
-        m.worldPos = new SerializableVector3 { x = x, y = y, z = z };
-        return TanUtil.serializeObjToString(m);
-    }
-
-    /// <summary>Edit mode, then room 0 chosen; the camera settles after each.</summary>
-    public static string EditRoom0() { return Do("click EditButton", "wait 1", "tap 0 -3", "wait 1"); }
-
-    public static GameObject Clone(string name) { return GameObject.Find(name + "(Clone)"); }
-}
-
-public class LobbyTests : IDisposable
-{
-    public void Dispose() { Lobby.End(); }
-
     static LobbyMode Mode { get { return Singleton<LobbyModeEvent>.Instance.Mode; } }
 
     [Fact]
@@ -129,6 +77,16 @@ public class LobbyTests : IDisposable
     }
 
     [Fact]
+    public void ShopShowsASampleUserRoom()
+    {
+        Lobby.Start();
+        string screen = Lobby.Do("click ShopButton", "show");
+        string user = System.Text.RegularExpressions.Regex.Match(screen, "UserRoom/UserId: \"@(\\w+)\"").Groups[1].Value;
+        Assert.Contains("UserRoom/Room: user_room_" + user + "\n", screen);
+        Assert.Contains("UserRoom/Profile: profile_" + user + "\n", screen);
+    }
+
+    [Fact]
     public void BuyWithCoinsOrBeToldToEarnMore()
     {
         Lobby.Start(("coin", "1300"));
@@ -189,7 +147,7 @@ public class LobbyTests : IDisposable
         Assert.Equal((2f, -7f), (saved.worldPos.x, saved.worldPos.y));
         Assert.Equal(new Vector3(6, 4, 0), new Vector3(saved.regionCellPos.x, saved.regionCellPos.y, saved.regionCellPos.z));
 
-        Lobby.Restart();
+        Saves.Restart();
         Assert.Equal(new Vector3(2, -7, -10), Lobby.Clone("CAT_BOX").transform.position);
         Assert.DoesNotContain("Items/Item1", Lobby.EditRoom0() + Lobby.Do("show"));
         // The restored cells keep the second box off the first one's place.
@@ -254,7 +212,7 @@ public class LobbyTests : IDisposable
     public void RateDialogAndInstagramTag()
     {
         Lobby.Start();
-        Assert.Contains("RateDialog/Content/Text", Lobby.Do("click OptionButton", "click RateButton", "show"));
+        Assert.Contains("RateDialog/Content/GoRate", Lobby.Do("click OptionButton", "click RateButton", "show"));
         Assert.Contains("open url: market://details?id=", Lobby.Do("click GoRate"));
         Assert.DoesNotContain("RateDialog", Lobby.Do("click Later", "wait 1.1", "show"));
         Assert.Contains("open url: https://www.instagram.com/explore/tags/", Lobby.Do("click InstaButton"));

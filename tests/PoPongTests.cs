@@ -1,100 +1,13 @@
-using System.Collections.Generic;
-using System.Globalization;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
-
-/// <summary>Starts PoPong through the host with chosen saved values, and reads its board.</summary>
-static class Pong
-{
-    public static readonly string Prefs = Path.GetTempFileName();
-    const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-    /// <summary>Saved values as "name=value" (coin and bestScore are longs); a returning player unless firstRun.</summary>
-    public static string Start(int seed = 0, bool firstRun = false, params string[] prefs)
-    {
-        IEnumerable<string> all = firstRun ? prefs : prefs.Concat(new[] { "didTutorial=1", "didTutorial1=1" });
-        File.WriteAllLines(Prefs, all.Select(p => p.Split('=')).Select(p => (p[0] == "coin" || p[0] == "bestScore" ? "s" : "i") + "\t" + p[0] + "\t" + p[1]));
-        return Output.Of(() => Host.Start("PoPong", Prefs, seed)) + Host.Do("wait 2");
-    }
-
-    /// <summary>Enters PoPong again with the values saved so far.</summary>
-    public static string Restart()
-    {
-        Host.Do("quit");
-        return Output.Of(() => Host.Start("PoPong", Prefs)) + Host.Do("wait 2");
-    }
-
-    public static string Own(FunitureId id) { return SaveAndLoader.IS_OWN_FUNITURE + (int)id + "=1"; }
-
-    public static BlockGenerator Gen { get { return GameObject.Find("@BlockGenerator").GetComponent<BlockGenerator>(); } }
-    public static Block[,] Cells { get { return (Block[,])typeof(BlockGenerator).GetField("blockOnCell", Any).GetValue(Gen); } }
-    public static int Blocks { get { return BlockGenerator.ROW * BlockGenerator.COL - BlockGenerator.emptyCellList.Count; } }
-    public static GameState State { get { return Singleton<GameManager>.Instance.GameStatus; } }
-    public static System.Type SkillOf(Block b) { return (System.Type)typeof(Block).GetField("skillType", Any).GetValue(b); }
-    public static object Field(object o, string name) { return o.GetType().GetField(name, Any).GetValue(o); }
-
-    public static string Tap(int row, int col)
-    {
-        return Host.Do(string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", -5.145f + 1.47f * col, -7.27f + 1.47f * row));
-    }
-
-    /// <summary>The nearest block each way from an empty cell: left, right, up, down.</summary>
-    public static Block[] Hits(int row, int col)
-    {
-        Block[,] c = Cells;
-        Block Walk(int dr, int dc) { for (int r = row + dr, k = col + dc; r >= 0 && r < 11 && k >= 0 && k < 8; r += dr, k += dc) if (c[r, k] != null) return c[r, k]; return null; }
-        return new[] { Walk(0, -1), Walk(0, 1), Walk(1, 0), Walk(-1, 0) };
-    }
-
-    public static IEnumerable<(int row, int col)> EmptyCells(bool popable)
-    {
-        return BlockGenerator.emptyCellList.OrderBy(i => i).Select(i => (i / 8, i % 8)).Where(c => Gen.isPopable(c.Item1, c.Item2) == popable).ToList();
-    }
-
-    /// <summary>Taps until a block with that skill pops, with new blocks arriving between tries.</summary>
-    public static string PopSkill<T>(System.Action<Block> found)
-    {
-        for (int i = 0; i < 30; i++)
-        {
-            foreach (var (r, c) in EmptyCells(true))
-            {
-                Block[] hits = Hits(r, c).Where(b => b != null).ToArray();
-                Block skill = hits.FirstOrDefault(b => SkillOf(b) == typeof(T) && hits.Count(h => h.typeId == b.typeId) > 1);
-                if (skill != null) { found(skill); return Tap(r, c); }
-            }
-            Host.Do("wait 1");
-        }
-        throw new Xunit.Sdk.XunitException("no " + typeof(T).Name + " block came to pop");
-    }
-
-    /// <summary>Pops until the stage is cleared.</summary>
-    public static void ClearStage()
-    {
-        while (State == GameState.IDLE)
-        {
-            var cells = EmptyCells(true).ToList();
-            if (cells.Count == 0) Host.Do("wait 1"); else Tap(cells[0].row, cells[0].col);
-        }
-        Assert.Equal(GameState.PAUSE_ONLY_GAME, State);
-    }
-
-    /// <summary>Waits until new blocks have filled the board and what follows has shown.</summary>
-    public static void FillBoard()
-    {
-        while (State == GameState.IDLE) Host.Do("wait 5");
-        Host.Do("wait 1.5");
-    }
-}
 
 public class PoPongTests
 {
     [Fact]
     public void FirstRunDealsAFrozenBoardUnderTheTutorialThenAReturningPlayerGetsFortyBlocks()
     {
-        string start = Pong.Start(firstRun: true, prefs: "coin=250");
+        string start = Pong.Start(firstRun: true, prefs: ("coin", "250"));
         Assert.Contains("sound: popong_romeow", start);
         string screen = Host.Do("show");
         Assert.Contains("timeScale 0", screen);
@@ -138,24 +51,21 @@ public class PoPongTests
     public void WrongTapAddsBlocksMoreEveryFourthAndSpeedsUp()
     {
         Pong.Start();
-        var (r, c) = Pong.EmptyCells(false).First();
-        string tap = Pong.Tap(r, c);
+        string tap = Pong.TapFirst(false);
         Assert.Contains("sound: wrong_input", tap);
         Assert.Contains("sound: wrongTouch", tap);
         Assert.Equal(42, Pong.Blocks);
         Assert.Equal(2.7f, Pong.Gen.GenPeriod, 3);
         Assert.Contains("SpeedLabel: \"UP\"", Host.Do("show"));
-        for (int i = 0; i < 3; i++) { var (wr, wc) = Pong.EmptyCells(false).First(); Pong.Tap(wr, wc); }
+        for (int i = 0; i < 3; i++) Pong.TapFirst(false);
         int before = Pong.Blocks;
-        var (r5, c5) = Pong.EmptyCells(false).First();
-        Pong.Tap(r5, c5);
+        Pong.TapFirst(false);
         Assert.Equal(before + 6, Pong.Blocks);
         Assert.Equal(1.5f, Pong.Gen.GenPeriod, 3);
 
         // Back in PoPong later, the penalty starts again at two blocks.
         Pong.Restart();
-        var (nr, nc) = Pong.EmptyCells(false).First();
-        Pong.Tap(nr, nc);
+        Pong.TapFirst(false);
         Assert.Equal(42, Pong.Blocks);
     }
 
@@ -311,8 +221,8 @@ public class PoPongTests
     [Fact]
     public void GameOverBanksCoinsAndBestScoreReportsItAndGoesHome()
     {
-        Pong.Start(prefs: new[] { "coin=100", "bestScore=1" });
-        for (int i = 0; i < 2; i++) { var (r, c) = Pong.EmptyCells(true).First(); Pong.Tap(r, c); }
+        Pong.Start(prefs: new (string, object)[] { ("coin", "100"), ("bestScore", "1") });
+        for (int i = 0; i < 2; i++) Pong.TapFirst(true);
         long score = Object.FindObjectOfType<PoPongResultColloector>().getScore("popong_score");
         Pong.FillBoard();
         Host.Do("click RefuseButton");

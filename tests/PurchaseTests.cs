@@ -1,12 +1,9 @@
-using System;
 using System.Text.RegularExpressions;
 using Xunit;
 
 // Issue 3: real-money purchases through the Lobby's buttons, answered by the billing stand-in.
-public class PurchaseTests : IDisposable
+public class PurchaseTests
 {
-    public void Dispose() { Lobby.End(); }
-
     // A furniture pack, a membership, the coin pack and the developer desk's own price.
     static string BuyEach()
     {

@@ -13,7 +13,7 @@ public class SharedPartsTests
         prefs.setIntValue("undeclared", 5);
         Assert.Equal(30, prefs.getLongValue("coin"));
         Assert.Equal(-1, prefs.getIntValue("undeclared"));
-        Assert.Equal(-1, prefs.getLongValue("didRate"));
+        Assert.Equal(-1, prefs.getLongValue("noAds"));
     }
 
     [Fact]

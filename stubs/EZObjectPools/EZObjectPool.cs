@@ -1,5 +1,5 @@
 // Stand-in for the EZ Object Pools plug-in: a pool of inactive copies of Template, made in Awake
-// (when InstantiateOnAwake) and kept under the pool's object. TryGetNextObject hands out the first
+// and kept under the pool's object. TryGetNextObject hands out the first
 // inactive copy, placed and activated, and makes one more when all are in use and AutoResize is on.
 using System.Collections.Generic;
 using UnityEngine;
@@ -11,16 +11,9 @@ namespace EZObjectPools
 		public GameObject Template;
 		public int PoolSize;
 		public bool AutoResize;
-		public bool InstantiateOnAwake = true;
-		public string PoolName;
 		public List<GameObject> ObjectList = new List<GameObject>();
 
 		void Awake()
-		{
-			if (InstantiateOnAwake) InstantiatePool();
-		}
-
-		public void InstantiatePool()
 		{
 			while (ObjectList.Count < PoolSize) NewObject();
 		}

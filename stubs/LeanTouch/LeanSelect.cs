@@ -17,7 +17,6 @@ namespace Lean.Touch
 		public LeanFingerEvent OnSelect = new LeanFingerEvent();
 		public UnityEvent OnDeselect = new UnityEvent();
 
-		[NonSerialized] public LeanFinger SelectingFinger;
 		bool isSelected;
 
 		public bool IsSelected { get { return isSelected; } }
@@ -25,7 +24,6 @@ namespace Lean.Touch
 		public void Select(LeanFinger finger)
 		{
 			isSelected = true;
-			SelectingFinger = finger;
 			OnSelect.Invoke(finger);
 		}
 
@@ -33,7 +31,6 @@ namespace Lean.Touch
 		{
 			if (!isSelected) return;
 			isSelected = false;
-			SelectingFinger = null;
 			OnDeselect.Invoke();
 		}
 

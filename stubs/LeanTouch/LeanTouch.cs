@@ -14,7 +14,6 @@ namespace Lean.Touch
 
 		public static event Action<LeanFinger> OnFingerDown;
 		public static event Action<LeanFinger> OnFingerSet;
-		public static event Action<LeanFinger> OnFingerUp;
 		public static event Action<LeanFinger> OnFingerTap;
 
 		public float TapThreshold = 0.2f;
@@ -41,7 +40,7 @@ namespace Lean.Touch
 					Fingers.Add(f);
 				}
 				f.ScreenPosition = t.position;
-				f.Set = t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled;
+				f.Set = t.phase != TouchPhase.Ended;
 			}
 
 			foreach (LeanFinger f in Fingers.ToArray())
@@ -52,11 +51,8 @@ namespace Lean.Touch
 					if (OnFingerSet != null) OnFingerSet(f);
 					continue;
 				}
-				f.Up = true;
-				f.Tap = f.Age <= TapThreshold && (f.ScreenPosition - f.StartScreenPosition).magnitude < SwipeThreshold;
 				Fingers.Remove(f);
-				if (OnFingerUp != null) OnFingerUp(f);
-				if (f.Tap && OnFingerTap != null) OnFingerTap(f);
+				if (f.Age <= TapThreshold && (f.ScreenPosition - f.StartScreenPosition).magnitude < SwipeThreshold && OnFingerTap != null) OnFingerTap(f);
 			}
 		}
 	}
@@ -65,7 +61,7 @@ namespace Lean.Touch
 	{
 		public int Index;
 		public float Age;
-		public bool Set, Down, Up, Tap;
+		public bool Set, Down;
 		public Vector2 StartScreenPosition, LastScreenPosition, ScreenPosition;
 
 		public Vector2 ScreenDelta { get { return ScreenPosition - LastScreenPosition; } }

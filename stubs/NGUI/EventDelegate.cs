@@ -1,6 +1,6 @@
 // Stand-in for NGUI's EventDelegate: a serializable call, either a C# callback or a target script
 // plus a method name found by reflection (private and inherited methods too), with the parameters
-// that the method takes.
+// that the method takes. The parameterless constructor is for Instantiate's copies.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -11,32 +11,11 @@ public class EventDelegate
 {
 	public delegate void Callback();
 
+	// The value is set by code, not serialized, so a copy made by Instantiate starts without it.
 	[Serializable]
 	public class Parameter
 	{
-		public UnityEngine.Object obj;
-		public string field;
-		[NonSerialized] object mValue;
-
-		public Parameter() { }
-		public Parameter(UnityEngine.Object obj, string field) { this.obj = obj; this.field = field; }
-		public Parameter(object val) { mValue = val; }
-
-		// A set value wins; otherwise the named field or property of obj, or obj itself.
-		public object value
-		{
-			get
-			{
-				if (mValue != null) return mValue;
-				if (obj == null || string.IsNullOrEmpty(this.field)) return obj;
-				Type t = obj.GetType();
-				FieldInfo f = t.GetField(this.field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				if (f != null) return f.GetValue(obj);
-				PropertyInfo p = t.GetProperty(this.field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				return p != null ? p.GetValue(obj, null) : null;
-			}
-			set { mValue = value; }
-		}
+		public object value;
 	}
 
 	[SerializeField] MonoBehaviour mTarget;
@@ -48,35 +27,18 @@ public class EventDelegate
 	[NonSerialized] bool mCached;
 
 	public EventDelegate() { }
-	public EventDelegate(Callback call) { Set(call); }
-	public EventDelegate(MonoBehaviour target, string methodName) { Set(target, methodName); }
-
-	public MonoBehaviour target { get { return mTarget; } set { mTarget = value; mCached = false; } }
-	public string methodName { get { return mMethodName; } set { mMethodName = value; mCached = false; } }
-
-	public Parameter[] parameters { get { Cache(); return mParameters; } }
-
-	public bool isValid { get { Cache(); return mCallback != null || (mTarget != null && mMethod != null); } }
 
 	// A callback on a script is kept as target + name, so a cloned object calls its own script.
-	public void Set(Callback call)
+	public EventDelegate(Callback call)
 	{
-		mCallback = null;
 		mTarget = call.Target as MonoBehaviour;
 		mMethodName = call.Method.Name;
 		if (mTarget == null) mCallback = call;
-		mParameters = null;
-		mCached = false;
 	}
 
-	public void Set(MonoBehaviour target, string methodName)
-	{
-		mCallback = null;
-		mTarget = target;
-		mMethodName = methodName;
-		mParameters = null;
-		mCached = false;
-	}
+	public EventDelegate(MonoBehaviour target, string methodName) { mTarget = target; mMethodName = methodName; }
+
+	public Parameter[] parameters { get { Cache(); return mParameters; } }
 
 	void Cache()
 	{
@@ -91,10 +53,8 @@ public class EventDelegate
 		int count = mMethod.GetParameters().Length;
 		if (mParameters == null || mParameters.Length != count)
 		{
-			Parameter[] old = mParameters;
 			mParameters = new Parameter[count];
-			for (int i = 0; i < count; i++)
-				mParameters[i] = old != null && i < old.Length && old[i] != null ? old[i] : new Parameter();
+			for (int i = 0; i < count; i++) mParameters[i] = new Parameter();
 		}
 	}
 
@@ -122,26 +82,5 @@ public class EventDelegate
 	{
 		list.Clear();
 		list.Add(del);
-	}
-
-	public static EventDelegate Add(List<EventDelegate> list, Callback call)
-	{
-		EventDelegate d = new EventDelegate(call);
-		list.Add(d);
-		return d;
-	}
-
-	public static bool Remove(List<EventDelegate> list, EventDelegate del)
-	{
-		for (int i = 0; i < list.Count; i++)
-		{
-			EventDelegate d = list[i];
-			if (d == del || (d != null && d.mTarget == del.mTarget && d.mMethodName == del.mMethodName && d.mCallback == del.mCallback))
-			{
-				list.RemoveAt(i);
-				return true;
-			}
-		}
-		return false;
 	}
 }

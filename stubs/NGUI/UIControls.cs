@@ -10,8 +10,6 @@ public class UIButton : MonoBehaviour
 
 	public List<EventDelegate> onClick = new List<EventDelegate>();
 
-	[SerializeField] string mNormalSprite;
-
 	// As in NGUI, a button whose collider is off takes no clicks.
 	public bool isEnabled
 	{
@@ -31,18 +29,8 @@ public class UIButton : MonoBehaviour
 	// The sprite shown in the normal state: setting it shows it on the button's UISprite.
 	public string normalSprite
 	{
-		get
-		{
-			if (string.IsNullOrEmpty(mNormalSprite))
-			{
-				UISprite s = GetComponent<UISprite>();
-				if (s != null) mNormalSprite = s.spriteName;
-			}
-			return mNormalSprite;
-		}
 		set
 		{
-			mNormalSprite = value;
 			UISprite s = GetComponent<UISprite>();
 			if (s != null) s.spriteName = value;
 		}
@@ -60,21 +48,9 @@ public class UIButton : MonoBehaviour
 
 public class UISlider : MonoBehaviour
 {
-	public List<EventDelegate> onChange = new List<EventDelegate>();
-
 	[SerializeField] float mValue = 1f;
 
-	public float value
-	{
-		get { return mValue; }
-		set
-		{
-			float v = Mathf.Clamp01(value);
-			if (v == mValue) return;
-			mValue = v;
-			EventDelegate.Execute(onChange);
-		}
-	}
+	public float value { get { return mValue; } set { mValue = Mathf.Clamp01(value); } }
 }
 
 // Nothing here drags the view, so resetting puts it back where it started.

@@ -13,66 +13,49 @@ namespace UnityEngine
 		internal static List<Camera> cameras = new List<Camera>();
 		public bool orthographic = true;
 		public float orthographicSize = 5f;
-		public float depth;
-		public int cullingMask = -1;
 		public Color backgroundColor = new Color(0.19f, 0.3f, 0.47f, 0);
-		public Rect rect = new Rect(0, 0, 1, 1);
-		public float aspect => (float)pixelWidth / pixelHeight;
-		public int pixelWidth => (int)(Screen.width * rect.width);
-		public int pixelHeight => (int)(Screen.height * rect.height);
-		public Rect pixelRect => new Rect(Screen.width * rect.x, Screen.height * rect.y, pixelWidth, pixelHeight);
 
 		public static Camera main
 		{
 			get
 			{
-				Camera[] live = allCameras;
+				Camera[] live = cameras.Where(c => c.isActiveAndEnabled).ToArray();
 				return live.FirstOrDefault(c => c.CompareTag("MainCamera")) ?? live.FirstOrDefault();
 			}
 		}
-		public static Camera[] allCameras => cameras.Where(c => c.isActiveAndEnabled).ToArray();
 
-		float HalfH(float z) => orthographicSize;
-		// Viewport (0..1, z = distance from the camera) to world, and back.
-		public Vector3 ViewportToWorldPoint(Vector3 v)
+		// Orthographic over the whole screen: the screen's height spans 2 * orthographicSize world units; z is the
+		// distance from the camera.
+		public Vector3 ScreenToWorldPoint(Vector3 s)
 		{
-			float h = HalfH(v.z), w = h * aspect;
-			return transform.TransformPoint(Div(new Vector3((v.x * 2 - 1) * w, (v.y * 2 - 1) * h, v.z)));
+			float h = orthographicSize, w = h * ((float)Screen.width / Screen.height);
+			Vector3 l = new Vector3((s.x / Screen.width * 2 - 1) * w, (s.y / Screen.height * 2 - 1) * h, s.z), sc = transform.lossyScale;
+			return transform.TransformPoint(new Vector3(l.x / sc.x, l.y / sc.y, l.z / sc.z));
 		}
-		public Vector3 WorldToViewportPoint(Vector3 p)
+		public Vector3 WorldToScreenPoint(Vector3 p)
 		{
 			Vector3 l = Vector3.Scale(transform.InverseTransformPoint(p), transform.lossyScale);
-			float h = HalfH(l.z), w = h * aspect;
-			return new Vector3((l.x / w + 1) / 2, (l.y / h + 1) / 2, l.z);
+			float h = orthographicSize, w = h * ((float)Screen.width / Screen.height);
+			return new Vector3((l.x / w + 1) / 2 * Screen.width, (l.y / h + 1) / 2 * Screen.height, l.z);
 		}
-		Vector3 Div(Vector3 v) { Vector3 s = transform.lossyScale; return new Vector3(v.x / s.x, v.y / s.y, v.z / s.z); }
-		public Vector3 ScreenToWorldPoint(Vector3 s) => ViewportToWorldPoint(ScreenToViewportPoint(s));
-		public Vector3 WorldToScreenPoint(Vector3 p) => ViewportToScreenPoint(WorldToViewportPoint(p));
-		public Vector3 ScreenToViewportPoint(Vector3 s) { Rect r = pixelRect; return new Vector3((s.x - r.x) / r.width, (s.y - r.y) / r.height, s.z); }
-		public Vector3 ViewportToScreenPoint(Vector3 v) { Rect r = pixelRect; return new Vector3(r.x + v.x * r.width, r.y + v.y * r.height, v.z); }
 	}
 
 	public class Renderer : Component
 	{
 		public bool enabled = true;
 		public int sortingOrder;
-		public string sortingLayerName = "Default";
-		public int sortingLayerID;
-		public bool isVisible => enabled && go.activeInHierarchy;
-		public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
 	}
 
-	public enum SpriteDrawMode { Simple, Sliced, Tiled }
+	public enum SpriteDrawMode { Simple, Sliced }
 	public class SpriteRenderer : Renderer
 	{
 		Sprite spr;
 		Vector2 sz = Vector2.one;
 		public Color color = Color.white;
-		public bool flipX, flipY;
 		public SpriteDrawMode drawMode;
 		public Sprite sprite { get { return spr; } set { spr = value; if (value != null && drawMode == SpriteDrawMode.Simple) sz = value.bounds.size; } }
 		public Vector2 size { get { return sz; } set { sz = value; } }
-		public override Bounds bounds
+		public Bounds bounds
 		{
 			get
 			{
@@ -95,57 +78,42 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool mute, loop, playOnAwake = true;
-		public float volume = 1f, pitch = 1f, time;
-		double endAt = -1;
-		bool paused;
-		internal override void EngineEnable() { if (playOnAwake && clip != null) Play(); }
-		internal override void EngineDisable() { endAt = -1; }
-		public bool isPlaying => endAt >= 0 && !paused && (loop || Time.ut < endAt);
+		public bool mute, loop;
+		public float volume = 1f;
+		// Plays on enable (Unity's playOnAwake, which the game leaves on).
+		internal override void EngineEnable() => Play();
 		public void Play()
 		{
-			if (!isActiveAndEnabled || clip == null) return;
-			paused = false;
-			endAt = Time.ut + clip.length;
-			if (!mute) Engine.Out.WriteLine("sound: " + clip.name);
+			if (isActiveAndEnabled && clip != null && !mute) Engine.Out.WriteLine("sound: " + clip.name);
 		}
-		public void PlayOneShot(AudioClip c) => PlayOneShot(c, 1f);
 		public void PlayOneShot(AudioClip c, float volumeScale)
 		{
 			if (isActiveAndEnabled && c != null && !mute) Engine.Out.WriteLine("sound: " + c.name);
 		}
-		public void Stop() { endAt = -1; paused = false; }
-		public void Pause() { paused = true; }
-		public void UnPause() { paused = false; }
+		// Nothing keeps playing here (a sound is one printed line), so there is nothing to stop or pause.
+		public void Stop() { }
+		public void Pause() { }
 	}
 	public class AudioClip : Object
 	{
-		public float length { get; private set; }
-		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream) =>
-			new AudioClip { name = name, length = (float)lengthSamples / frequency };
+		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream) => new AudioClip { name = name };
 	}
 	public class Texture2D : Object
 	{
-		public int width { get; }
-		public int height { get; }
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+		public Texture2D(int width, int height) { }
 	}
 
 	public class Sprite : Object
 	{
 		public Rect rect { get; private set; }
-		public Vector2 pivot { get; private set; }
 		public float pixelsPerUnit { get; private set; }
-		public Texture2D texture { get; private set; }
 		public Bounds bounds => new Bounds(Vector3.zero, new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0));
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f) =>
-			new Sprite { texture = texture, rect = rect, pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height), pixelsPerUnit = pixelsPerUnit };
+			new Sprite { rect = rect, pixelsPerUnit = pixelsPerUnit };
 	}
 
 	public class Font : Object
 	{
-		public int fontSize { get; set; }
 		public Font(string name) { this.name = name; }
-		public Font() { }
 	}
 }

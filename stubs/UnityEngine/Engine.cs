@@ -1,11 +1,9 @@
 // Stand-in for the Unity engine: the player loop and object life cycle.
-// Host-facing (not in Unity): Engine.FrameStep, Out, SceneLoader, PrefsPath, Reset, BeginScene, EndScene, Step, Run,
-// RootObjects, SetScreen, ApplicationPause, AddLayer; also Input.SimulatePress/SimulateMove/SimulateRelease and
-// PlayerPrefs.Load(path), PlayerPrefs.All().
+// Host-facing (not in Unity): Engine.Out, SceneLoader, Reset, BeginScene, EndScene, Step, Run,
+// RootObjects, AddLayer; also Input.SimulatePress/SimulateMove/SimulateRelease and PlayerPrefs.Load(path), PlayerPrefs.All().
 // Frame order: time advances; input; Start of pending components; Update; Invoke calls due; coroutines; LateUpdate;
-// trigger messages; WaitForEndOfFrame coroutines; destroys due; pending scene load; PlayerPrefs written if changed.
+// trigger messages; destroys due; pending scene load; PlayerPrefs written if changed.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -15,10 +13,10 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		public static float FrameStep = 1f / 30f;
+		internal const float FrameStep = 1f / 30f;
 		public static TextWriter Out = Console.Out;
 		public static Action<string> SceneLoader;
-		public static string PrefsPath;
+		internal static string PrefsPath;
 
 		internal static List<GameObject> objects = new List<GameObject>();
 		internal static List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
@@ -26,10 +24,9 @@ namespace UnityEngine
 		internal static List<Coroutine> coroutines = new List<Coroutine>();
 		internal static List<MonoBehaviour.InvokeCall> invokes = new List<MonoBehaviour.InvokeCall>();
 		internal static List<AsyncOperation> loads = new List<AsyncOperation>();
-		internal static bool building, inEndOfFrame;
-		internal static string sceneName = "";
+		internal static bool building;
 		static List<Component> pendingStart = new List<Component>();
-		static List<KeyValuePair<Object, double>> destroyQueue = new List<KeyValuePair<Object, double>>();
+		internal static List<Object> destroyQueue = new List<Object>();
 
 		public static void Reset()
 		{
@@ -38,7 +35,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects) { go.destroyed = true; foreach (Component c in go.comps) c.destroyed = true; }
 			objects.Clear(); behaviours.Clear(); colliders.Clear(); coroutines.Clear(); invokes.Clear(); loads.Clear();
 			pendingStart.Clear(); destroyQueue.Clear(); Physics2D.touching.Clear();
-			building = false; inEndOfFrame = false; sceneName = "";
+			building = false;
 			Time.Reset();
 			Input.Reset();
 			PlayerPrefs.Clear();
@@ -47,7 +44,7 @@ namespace UnityEngine
 			Camera.cameras.Clear();
 		}
 
-		public static void BeginScene(string name) { sceneName = name; building = true; Time.levelLoad = Time.t; }
+		public static void BeginScene(string name) { building = true; }
 		public static void EndScene()
 		{
 			building = false;
@@ -68,14 +65,12 @@ namespace UnityEngine
 			pendingStart.RemoveAll(c => c.started || !c.live || c.destroyed);
 			SendAll("Update");
 			MonoBehaviour.RunInvokes();
-			Coroutine.RunAll(false);
+			Coroutine.RunAll();
 			SendAll("LateUpdate");
 			Physics2D.SendTriggers();
-			inEndOfFrame = true;
-			Coroutine.RunAll(true);
-			inEndOfFrame = false;
-			foreach (var d in destroyQueue.ToArray())
-				if (d.Value <= Time.t) { destroyQueue.Remove(d); if (d.Key) DestroyNow(d.Key); }
+			Object[] due = destroyQueue.ToArray();
+			destroyQueue.Clear();
+			foreach (Object o in due) if (o) DestroyNow(o);
 			LoadPending();
 			objects.RemoveAll(g => g.destroyed);
 			behaviours.RemoveAll(b => b.destroyed);
@@ -91,13 +86,7 @@ namespace UnityEngine
 		}
 
 		public static List<GameObject> RootObjects() => objects.Where(g => !g.destroyed && g.tr.parentT == null).ToList();
-		public static void SetScreen(int w, int h) { Screen.width = w; Screen.height = h; }
 		public static void AddLayer(string name) => LayerMask.Add(name);
-		public static void ApplicationPause(bool paused)
-		{
-			foreach (MonoBehaviour mb in behaviours.ToArray())
-				if (mb.awoken && !mb.destroyed && mb.go.activeInHierarchy) Send(mb, "OnApplicationPause", paused);
-		}
 
 		static void SendAll(string msg)
 		{
@@ -111,22 +100,18 @@ namespace UnityEngine
 		{
 			if (methodCache.TryGetValue((type, name), out MethodInfo m)) return m;
 			for (Type t = type; m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-				m = t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+				m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
 					.Where(x => x.Name == name).OrderBy(x => x.GetParameters().Length).FirstOrDefault();
 			return methodCache[(type, name)] = m;
 		}
-		internal static bool Send(MonoBehaviour mb, string msg, params object[] args)
+		internal static void Send(MonoBehaviour mb, string msg, params object[] args)
 		{
 			MethodInfo m = FindMethod(mb.GetType(), msg);
-			if (m == null) return false;
-			object[] a = m.GetParameters().Length == 0 ? null : args;
-			object r = Call(mb, m, a);
-			if (r is IEnumerator e) mb.StartCoroutine(e);
-			return true;
+			if (m != null) Call(mb, m, m.GetParameters().Length == 0 ? null : args);
 		}
 		internal static object Call(object target, MethodInfo m, object[] args)
 		{
-			try { return m.Invoke(m.IsStatic ? null : target, args); }
+			try { return m.Invoke(target, args); }
 			catch (TargetInvocationException e) { LogException(e.InnerException); }
 			catch (ArgumentException e) { LogException(e); }
 			return null;
@@ -194,8 +179,6 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void QueueDestroy(Object obj, double at) => destroyQueue.Add(new KeyValuePair<Object, double>(obj, at));
-
 		internal static void DestroyNow(Object obj)
 		{
 			if (obj.destroyed) return;
@@ -234,10 +217,8 @@ namespace UnityEngine
 			loads.Remove(op);
 			foreach (GameObject go in RootObjects()) if (!go.keep) DestroyNow(go);
 			objects.RemoveAll(g => g.destroyed);
-			sceneName = op.scene;
-			Time.levelLoad = Time.t;
 			SceneLoader?.Invoke(op.scene);
-			op.Done();
+			op.isDone = true;
 		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Object.Instantiate. Clones a hierarchy: each component is made with its constructor
+// Stand-in for the Unity engine: Object.Instantiate of a GameObject (the only originals the game passes). Clones a hierarchy: each component is made with its constructor
 // (field initialisers run), then its serialized fields (public or [SerializeField]; every field of engine types) are
 // copied; arrays, lists and [Serializable] objects are copied deeply; references into the cloned hierarchy are
 // re-pointed to the clones (also the targets of delegates held by engine types such as UnityEvent).
@@ -12,30 +12,20 @@ namespace UnityEngine
 {
 	static class Cloner
 	{
-		internal static Object Clone(Object original, Transform parent, bool worldStays, bool? place, Vector3 pos, Quaternion rot)
+		internal static GameObject Clone(GameObject src, Transform parent)
 		{
-			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
-			GameObject src = original as GameObject ?? (original as Component)?.gameObject;
-			if (src == null)
-			{
-				Object copy = (Object)Activator.CreateInstance(original.GetType(), true);
-				var m = new Dictionary<Object, Object>();
-				CopyFields(original, copy, original.GetType(), m, 0);
-				copy.name = original.name + "(Clone)";
-				return copy;
-			}
+			if (src == null) throw new ArgumentException("The Object you want to instantiate is null.");
 			var map = new Dictionary<Object, Object>();
 			GameObject clone = MakeTree(src, map);
 			foreach (var kv in map.ToArray())
 				if (kv.Key is Component c && !(c is Transform)) CopyFields(c, kv.Value, c.GetType(), map, 0);
 			clone.name = src.name + "(Clone)";
 			Transform t = clone.tr;
-			if (place == true) { t.SetParent(parent, false); t.position = pos; t.rotation = rot; }
-			else if (parent != null) t.SetParent(parent, worldStays);
+			if (parent != null) t.SetParent(parent, false);
 			if (!Engine.building && clone.activeInHierarchy)
 				foreach (var p in Engine.Snapshot(clone))
 					foreach (Component c in p.Key.comps.ToArray()) if (p.Key.activeInHierarchy) Engine.ActivateComp(c);
-			return map[original];
+			return clone;
 		}
 
 		static GameObject MakeTree(GameObject src, Dictionary<Object, Object> map)
@@ -45,7 +35,6 @@ namespace UnityEngine
 			map[src] = go;
 			if (src.tr is RectTransform) go.AddComponent<RectTransform>();
 			map[src.tr] = go.tr;
-			CopyFields(src.tr, go.tr, src.tr.GetType(), map, 0);
 			go.tr.localPosition = src.tr.localPosition; go.tr.localRotation = src.tr.localRotation; go.tr.localScale = src.tr.localScale;
 			foreach (Component c in src.comps)
 			{

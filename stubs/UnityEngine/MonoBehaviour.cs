@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine: MonoBehaviour (messages, Invoke, coroutines) and the yield instructions.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 
@@ -15,8 +14,6 @@ namespace UnityEngine
 		internal override void EngineDisable() => Engine.Send(this, "OnDisable");
 		internal override void EngineDestroy() => Engine.Send(this, "OnDestroy");
 
-		public static void print(object message) => Debug.Log(message);
-
 		internal class InvokeCall { public MonoBehaviour owner; public string name; public double at; public float rate; }
 		public void Invoke(string methodName, float time) => InvokeRepeating(methodName, time, -1f);
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
@@ -24,9 +21,7 @@ namespace UnityEngine
 			if (Engine.FindMethod(GetType(), methodName) == null) { Debug.LogError("Trying to Invoke method: " + GetType().Name + "." + methodName + " couldn't be called."); return; }
 			Engine.invokes.Add(new InvokeCall { owner = this, name = methodName, at = Time.t + Math.Max(0f, time), rate = repeatRate });
 		}
-		public void CancelInvoke() => Engine.invokes.RemoveAll(i => i.owner == this);
 		public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => i.owner == this && i.name == methodName);
-		public bool IsInvoking() => Engine.invokes.Any(i => i.owner == this);
 		public bool IsInvoking(string methodName) => Engine.invokes.Any(i => i.owner == this && i.name == methodName);
 		internal static void RunInvokes()
 		{
@@ -41,17 +36,15 @@ namespace UnityEngine
 		}
 
 		public Coroutine StartCoroutine(IEnumerator routine) => Coroutine.Start(this, routine, null);
-		public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
-		public Coroutine StartCoroutine(string methodName, object value)
+		public Coroutine StartCoroutine(string methodName)
 		{
 			MethodInfo m = Engine.FindMethod(GetType(), methodName);
 			if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
 			if (!go.activeInHierarchy) return Coroutine.Start(this, null, methodName);
-			var r = Engine.Call(this, m, m.GetParameters().Length == 0 ? null : new[] { value }) as IEnumerator;
+			var r = Engine.Call(this, m, null) as IEnumerator;
 			return r == null ? null : Coroutine.Start(this, r, methodName);
 		}
 		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-		public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in Engine.coroutines) if (c.owner == this && c.routine == routine) c.done = true; }
 		public void StopCoroutine(string methodName) { foreach (Coroutine c in Engine.coroutines) if (c.owner == this && c.method == methodName) c.done = true; }
 		public void StopAllCoroutines() { foreach (Coroutine c in Engine.coroutines) if (c.owner == this) c.done = true; }
 	}
@@ -91,13 +84,6 @@ namespace UnityEngine
 			wait = routine.Current;
 			readyFrame = Time.frameCount + 1;
 			if (wait is WaitForSeconds ws) until = Time.t + ws.seconds;
-			else if (wait is WaitForEndOfFrame) readyFrame = Engine.inEndOfFrame ? Time.frameCount + 1 : Time.frameCount;
-			else if (wait is IEnumerator e && !(wait is CustomYieldInstruction))
-			{
-				Coroutine child = Start(owner, e, null);
-				wait = child;
-				if (child != null && !child.done) child.waiter = this;
-			}
 			else if (wait is Coroutine co && !co.done) co.waiter = this;
 		}
 
@@ -109,26 +95,25 @@ namespace UnityEngine
 			if (w != null && !w.done && w.wait == this && !w.owner.destroyed) w.Resume();
 		}
 
-		bool Ready(bool endOfFrame)
+		bool Ready()
 		{
-			if (Time.frameCount < readyFrame || (wait is WaitForEndOfFrame) != endOfFrame) return false;
+			if (Time.frameCount < readyFrame) return false;
 			switch (wait)
 			{
 				case WaitForSeconds _: return Time.t >= until;
 				case Coroutine c: return c.done;
 				case CustomYieldInstruction y: return !y.keepWaiting;
-				case AsyncOperation op: return op.isDone;
 				default: return true;
 			}
 		}
 
-		internal static void RunAll(bool endOfFrame)
+		internal static void RunAll()
 		{
 			foreach (Coroutine c in Engine.coroutines.ToArray())
 			{
 				if (c.done) continue;
 				if (c.owner.destroyed || !c.owner.go.activeInHierarchy) { c.done = true; continue; }
-				if (c.Ready(endOfFrame)) c.Resume();
+				if (c.Ready()) c.Resume();
 			}
 			Engine.coroutines.RemoveAll(c => c.done);
 		}
@@ -139,30 +124,22 @@ namespace UnityEngine
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
 
-	public abstract class CustomYieldInstruction : IEnumerator
+	public abstract class CustomYieldInstruction
 	{
 		public abstract bool keepWaiting { get; }
-		public object Current => null;
-		public bool MoveNext() => keepWaiting;
-		public void Reset() { }
 	}
 	public class WaitForSecondsRealtime : CustomYieldInstruction
 	{
 		double until;
-		public float waitTime { get; set; }
-		public WaitForSecondsRealtime(float time) { waitTime = time; until = Time.ut + time; }
+		public WaitForSecondsRealtime(float time) { until = Time.ut + time; }
 		public override bool keepWaiting => Time.ut < until;
 	}
 
 	public class AsyncOperation : YieldInstruction
 	{
 		internal string scene;
-		bool allow = true;
-		public bool isDone { get; private set; }
-		public float progress => isDone ? 1f : 0.9f;
-		public bool allowSceneActivation { get { return allow; } set { allow = value; } }
-		internal void Done() { isDone = true; }
+		public bool isDone { get; internal set; }
+		public bool allowSceneActivation { get; set; } = true;
 	}
 }

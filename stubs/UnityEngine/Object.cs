@@ -15,7 +15,6 @@ namespace UnityEngine
 		internal virtual string GetName() => objName;
 		internal virtual void SetName(string v) { objName = v; }
 		public string name { get { return GetName(); } set { SetName(value); } }
-		public int GetInstanceID() => id;
 
 		static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
 		public static bool operator ==(Object a, Object b)
@@ -29,35 +28,27 @@ namespace UnityEngine
 		public override int GetHashCode() => id;
 		public override string ToString() => name + " (" + GetType().FullName + ")";
 
-		public static T Instantiate<T>(T original) where T : Object => (T)Cloner.Clone(original, null, false, null, default, default);
-		public static T Instantiate<T>(T original, Transform parent) where T : Object => Instantiate(original, parent, false);
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object =>
-			(T)Cloner.Clone(original, parent, worldPositionStays, null, default, default);
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
-			(T)Cloner.Clone(original, null, true, true, position, rotation);
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object =>
-			(T)Cloner.Clone(original, parent, true, true, position, rotation);
+		public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null);
+		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)(Object)Cloner.Clone((GameObject)(Object)original, parent);
 
-		public static void Destroy(Object obj) => Destroy(obj, 0f);
-		public static void Destroy(Object obj, float t) { if (obj) Engine.QueueDestroy(obj, Time.t + t); }
+		// At the end of the frame.
+		public static void Destroy(Object obj) { if (obj) Engine.destroyQueue.Add(obj); }
 		public static void DestroyImmediate(Object obj) { if (obj) Engine.DestroyNow(obj); }
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
 			if (go != null) go.transform.root.gameObject.keep = true;
 		}
-		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
-		public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
-		public static Object FindObjectOfType(Type type) => FindObjectsOfType(type).FirstOrDefault();
-		public static Object[] FindObjectsOfType(Type type)
+		public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
+		public static T[] FindObjectsOfType<T>() where T : Object
 		{
-			var r = new List<Object>();
+			var r = new List<T>();
 			foreach (GameObject go in Engine.objects)
 				if (!go.destroyed && go.activeInHierarchy)
 				{
-					if (type.IsInstanceOfType(go)) r.Add(go);
+					if (go is T g) r.Add(g);
 					foreach (Component c in go.comps)
-						if (type.IsInstanceOfType(c) && !c.destroyed) r.Add(c);
+						if (c is T t && !c.destroyed) r.Add(t);
 				}
 			return r.ToArray();
 		}
@@ -71,19 +62,14 @@ namespace UnityEngine
 		public string tag { get; set; } = "Untagged";
 		public int layer { get; set; }
 
-		public GameObject() : this("New Game Object") { }
-		public GameObject(string name) : this(name, new Type[0]) { }
-		public GameObject(string name, params Type[] components)
+		public GameObject(string name)
 		{
 			this.name = name;
-			tr = new Transform();
-			tr.go = this;
+			tr = new Transform { go = this };
 			comps.Add(tr);
 			Engine.objects.Add(this);
-			foreach (Type t in components) AddComponent(t);
 		}
 
-		public GameObject gameObject => this;
 		public Transform transform => tr;
 		public bool activeSelf => selfActive;
 		public bool activeInHierarchy => selfActive && (tr.parentT == null || tr.parentT.go.activeInHierarchy);
@@ -95,8 +81,6 @@ namespace UnityEngine
 			selfActive = value;
 			Engine.ApplyActivation(before);
 		}
-
-		public bool CompareTag(string t) => tag == t;
 
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 		public Component AddComponent(Type type)
@@ -112,10 +96,8 @@ namespace UnityEngine
 			return c;
 		}
 
-		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
-		public Component GetComponent(Type type) { foreach (Component c in comps) if (!c.destroyed && type.IsInstanceOfType(c)) return c; return null; }
+		public T GetComponent<T>() { foreach (Component c in comps) if (!c.destroyed && c is T t) return t; return default; }
 		public T[] GetComponents<T>() => comps.Where(c => !c.destroyed && c is T).Cast<T>().ToArray();
-		public Component[] GetComponents(Type type) => comps.Where(c => !c.destroyed && type.IsInstanceOfType(c)).ToArray();
 
 		internal IEnumerable<Component> Below(Type type, bool inactive)
 		{
@@ -124,40 +106,32 @@ namespace UnityEngine
 			foreach (Transform ch in tr.children.ToArray())
 				foreach (Component c in ch.go.Below(type, inactive)) yield return c;
 		}
-		internal IEnumerable<Component> Above(Type type, bool inactive)
+		IEnumerable<Component> Above(Type type)
 		{
 			for (Transform t = tr; t != null; t = t.parentT)
-				if (inactive || t.go.activeInHierarchy)
+				if (t.go.activeInHierarchy)
 					foreach (Component c in t.go.comps.ToArray()) if (!c.destroyed && type.IsInstanceOfType(c)) yield return c;
 		}
 		public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-		public T GetComponentInChildren<T>(bool includeInactive) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);
-		public Component GetComponentInChildren(Type type) => GetComponentInChildren(type, false);
-		public Component GetComponentInChildren(Type type, bool includeInactive) => Below(type, includeInactive).FirstOrDefault();
-		public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
-		public T[] GetComponentsInChildren<T>(bool includeInactive) => Below(typeof(T), includeInactive).Cast<T>().ToArray();
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => Below(type, includeInactive).ToArray();
-		public T GetComponentInParent<T>() => (T)(object)GetComponentInParent(typeof(T));
-		public Component GetComponentInParent(Type type) => Above(type, false).FirstOrDefault();
+		public T GetComponentInChildren<T>(bool includeInactive) => (T)(object)Below(typeof(T), includeInactive).FirstOrDefault();
+		public T[] GetComponentsInChildren<T>() => Below(typeof(T), false).Cast<T>().ToArray();
+		public T GetComponentInParent<T>() => (T)(object)Above(typeof(T)).FirstOrDefault();
 
 		public static GameObject Find(string name)
 		{
-			bool rooted = name.StartsWith("/");
-			string[] parts = name.Trim('/').Split('/');
+			string[] parts = name.Split('/');
 			foreach (GameObject go in Engine.objects.ToArray())
 			{
 				if (go.destroyed || !go.activeInHierarchy) continue;
 				Transform t = go.tr;
 				int i = parts.Length - 1;
 				while (i >= 0 && t != null && t.go.name == parts[i]) { t = t.parentT; i--; }
-				if (i < 0 && (!rooted || t == null)) return go;
+				if (i < 0) return go;
 			}
 			return null;
 		}
-		public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-		public static GameObject FindGameObjectWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
-		public static GameObject[] FindGameObjectsWithTag(string tag) =>
-			Engine.objects.Where(g => !g.destroyed && g.activeInHierarchy && g.tag == tag).ToArray();
+		public static GameObject FindGameObjectWithTag(string tag) =>
+			Engine.objects.FirstOrDefault(g => !g.destroyed && g.activeInHierarchy && g.tag == tag);
 	}
 
 	public class Component : Object
@@ -176,18 +150,10 @@ namespace UnityEngine
 		public string tag { get { return go.tag; } set { go.tag = value; } }
 		public bool CompareTag(string t) => go.tag == t;
 		public T GetComponent<T>() => go.GetComponent<T>();
-		public Component GetComponent(Type type) => go.GetComponent(type);
 		public T[] GetComponents<T>() => go.GetComponents<T>();
-		public Component[] GetComponents(Type type) => go.GetComponents(type);
 		public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
-		public T GetComponentInChildren<T>(bool includeInactive) => go.GetComponentInChildren<T>(includeInactive);
-		public Component GetComponentInChildren(Type type) => go.GetComponentInChildren(type);
-		public Component GetComponentInChildren(Type type, bool includeInactive) => go.GetComponentInChildren(type, includeInactive);
 		public T[] GetComponentsInChildren<T>() => go.GetComponentsInChildren<T>();
-		public T[] GetComponentsInChildren<T>(bool includeInactive) => go.GetComponentsInChildren<T>(includeInactive);
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => go.GetComponentsInChildren(type, includeInactive);
 		public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
-		public Component GetComponentInParent(Type type) => go.GetComponentInParent(type);
 	}
 
 	public class Behaviour : Component
@@ -219,7 +185,6 @@ namespace UnityEngine
 		}
 
 		public Transform parent { get { return parentT; } set { SetParent(value, true); } }
-		public void SetParent(Transform p) => SetParent(p, true);
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			if (p == parentT) return;
@@ -242,7 +207,6 @@ namespace UnityEngine
 		public Vector3 localPosition { get { return lp; } set { lp = value; } }
 		public Quaternion localRotation { get { return lr; } set { lr = value; } }
 		public Vector3 localScale { get { return ls; } set { ls = value; } }
-		public Vector3 localEulerAngles { get { return lr.eulerAngles; } set { lr = Quaternion.Euler(value); } }
 		public Vector3 position
 		{
 			get { return parentT == null ? lp : parentT.TransformPoint(lp); }
@@ -255,8 +219,7 @@ namespace UnityEngine
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 lossyScale => parentT == null ? ls : Vector3.Scale(parentT.lossyScale, ls);
-		public Vector3 right { get { return rotation * Vector3.right; } set { rotation = FromTo(Vector3.right, value); } }
-		public Vector3 up { get { return rotation * Vector3.up; } set { rotation = FromTo(Vector3.up, value); } }
+		public Vector3 up { set { rotation = FromTo(Vector3.up, value); } }
 		// Rotation about z that turns a into b (2D use).
 		static Quaternion FromTo(Vector3 a, Vector3 b) =>
 			Quaternion.AngleAxis((Mathf.Atan2(b.y, b.x) - Mathf.Atan2(a.y, a.x)) * Mathf.Rad2Deg, Vector3.forward);
@@ -267,8 +230,6 @@ namespace UnityEngine
 			Vector3 v = Quaternion.Inverse(rotation) * (p - position), s = lossyScale;
 			return new Vector3(Div(v.x, s.x), Div(v.y, s.y), Div(v.z, s.z));
 		}
-		public void Translate(Vector3 t) => Translate(t, Space.Self);
-		public void Translate(Vector3 t, Space space) { position += space == Space.World ? t : rotation * t; }
 		public void SetPositionAndRotation(Vector3 p, Quaternion r) { rotation = r; position = p; }
 
 		public Transform root { get { Transform t = this; while (t.parentT != null) t = t.parentT; return t; } }
@@ -286,8 +247,6 @@ namespace UnityEngine
 		}
 		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 	}
-
-	public enum Space { World, Self }
 
 	public sealed class RectTransform : Transform { }
 }

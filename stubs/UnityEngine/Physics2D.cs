@@ -8,21 +8,19 @@ namespace UnityEngine
 	public struct LayerMask
 	{
 		int mask;
-		public int value { get { return mask; } set { mask = value; } }
 		public static implicit operator int(LayerMask m) => m.mask;
 		public static implicit operator LayerMask(int i) => new LayerMask { mask = i };
 
-		static readonly string[] defaults = { "Default", "TransparentFX", "Ignore Raycast", null, "Water", "UI" };
-		static string[] names = new string[32];
+		// Of Unity's built-in layers only "UI" (5) is named by the game; Engine.AddLayer names the others from 8.
+		static string[] names;
 		static LayerMask() { ResetLayers(); }
-		internal static void ResetLayers() { names = new string[32]; Array.Copy(defaults, names, defaults.Length); }
+		internal static void ResetLayers() { names = new string[32]; names[5] = "UI"; }
 		internal static void Add(string name)
 		{
 			if (NameToLayer(name) >= 0) return;
 			for (int i = 8; i < 32; i++) if (names[i] == null) { names[i] = name; return; }
 		}
 		public static int NameToLayer(string layerName) => Array.IndexOf(names, layerName);
-		public static string LayerToName(int layer) => layer >= 0 && layer < 32 ? names[layer] ?? "" : "";
 		public static int GetMask(params string[] layerNames)
 		{
 			int m = 0;
@@ -35,10 +33,6 @@ namespace UnityEngine
 	{
 		public Collider2D collider { get; set; }
 		public Vector2 point { get; set; }
-		public Vector2 normal { get; set; }
-		public float distance { get; set; }
-		public Transform transform => collider != null ? collider.transform : null;
-		public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
 	}
 
 	public abstract class Collider2D : Behaviour
@@ -68,24 +62,19 @@ namespace UnityEngine
 		}
 		internal bool Overlaps(Collider2D o) { Bounds a = bounds, b = o.bounds; return a.min.x <= b.max.x && a.max.x >= b.min.x && a.min.y <= b.max.y && a.max.y >= b.min.y; }
 		// Distance along the unit direction to the box (0 when starting inside), or -1.
-		internal float Cast(Vector2 origin, Vector2 dir, out Vector2 normal)
+		internal float Cast(Vector2 origin, Vector2 dir)
 		{
-			normal = -dir;
 			Vector2 o = Turn(origin - Center, -Angle), d = Turn(dir, -Angle), h = Half;
 			if (Math.Abs(o.x) <= h.x && Math.Abs(o.y) <= h.y) return 0;
 			float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
-			Vector2 n = Vector2.zero;
 			for (int i = 0; i < 2; i++)
 			{
 				if (Math.Abs(d[i]) < 1e-9f) { if (Math.Abs(o[i]) > h[i]) return -1; continue; }
-				float t1 = (-h[i] - o[i]) / d[i], t2 = (h[i] - o[i]) / d[i], sign = -1;
-				if (t1 > t2) { float x = t1; t1 = t2; t2 = x; sign = 1; }
-				if (t1 > tmin) { tmin = t1; n = i == 0 ? new Vector2(sign, 0) : new Vector2(0, sign); }
-				tmax = Math.Min(tmax, t2);
+				float t1 = (-h[i] - o[i]) / d[i], t2 = (h[i] - o[i]) / d[i];
+				tmin = Math.Max(tmin, Math.Min(t1, t2));
+				tmax = Math.Min(tmax, Math.Max(t1, t2));
 			}
-			if (tmin > tmax || tmin < 0) return -1;
-			normal = Turn(n, Angle);
-			return tmin;
+			return tmin > tmax || tmin < 0 ? -1 : tmin;
 		}
 	}
 
@@ -102,23 +91,20 @@ namespace UnityEngine
 		static IEnumerable<Collider2D> Live(int mask) =>
 			Engine.colliders.ToArray().Where(c => c.Usable && (mask & (1 << c.go.layer)) != 0);
 
-		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) => Raycast(origin, direction, float.PositiveInfinity, DefaultRaycastLayers);
-		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance) => Raycast(origin, direction, distance, DefaultRaycastLayers);
-		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask) =>
-			RaycastAll(origin, direction, distance, layerMask).FirstOrDefault();
-		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask, float minDepth, float maxDepth = float.PositiveInfinity) =>
-			Raycast(origin, direction, distance, layerMask);
-		public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
+		// The nearest hit (the first collider of those at the same distance).
+		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask)
 		{
 			Vector2 d = direction.normalized;
-			var hits = new List<RaycastHit2D>();
+			RaycastHit2D hit = default;
+			float best = float.PositiveInfinity;
 			foreach (Collider2D c in Live(layerMask))
 			{
-				float t = c.Cast(origin, d, out Vector2 n);
-				if (t < 0 || t > distance) continue;
-				hits.Add(new RaycastHit2D { collider = c, point = origin + d * t, normal = n, distance = t });
+				float t = c.Cast(origin, d);
+				if (t < 0 || t > distance || t >= best) continue;
+				best = t;
+				hit = new RaycastHit2D { collider = c, point = origin + d * t };
 			}
-			return hits.OrderBy(h => h.distance).ToArray();
+			return hit;
 		}
 		public static Collider2D OverlapPoint(Vector2 point) => OverlapPoint(point, DefaultRaycastLayers);
 		public static Collider2D OverlapPoint(Vector2 point, int layerMask) => OverlapPointAll(point, layerMask).FirstOrDefault();
@@ -126,7 +112,7 @@ namespace UnityEngine
 			Live(layerMask).Where(c => c.OverlapPoint(point)).ToArray();
 
 		// Trigger messages between overlapping colliders (at least one a trigger), sent at the end of each frame.
-		internal static Dictionary<(Collider2D, Collider2D), bool> touching = new Dictionary<(Collider2D, Collider2D), bool>();
+		internal static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
 		internal static void SendTriggers()
 		{
 			Collider2D[] cs = Engine.colliders.Where(c => c.Usable).ToArray();
@@ -134,14 +120,9 @@ namespace UnityEngine
 			for (int i = 0; i < cs.Length; i++)
 				for (int j = i + 1; j < cs.Length; j++)
 					if ((cs[i].isTrigger || cs[j].isTrigger) && cs[i].go != cs[j].go && cs[i].Overlaps(cs[j])) now.Add((cs[i], cs[j]));
-			foreach (var p in touching.Keys.ToArray())
+			foreach (var p in touching.ToArray())
 				if (!now.Contains(p)) { touching.Remove(p); Message(p, "OnTriggerExit2D"); }
-			foreach (var p in now)
-			{
-				bool stay = touching.ContainsKey(p);
-				touching[p] = true;
-				Message(p, stay ? "OnTriggerStay2D" : "OnTriggerEnter2D");
-			}
+			foreach (var p in now) Message(p, touching.Add(p) ? "OnTriggerEnter2D" : "OnTriggerStay2D");
 		}
 		static void Message((Collider2D a, Collider2D b) p, string msg)
 		{

@@ -2,16 +2,8 @@
 // not kept by DontDestroyOnLoad is destroyed, then Engine.SceneLoader(name) builds the new scene.
 namespace UnityEngine.SceneManagement
 {
-
-	public struct Scene
-	{
-		internal string sceneName;
-		public string name => sceneName;
-	}
-
 	public static class SceneManager
 	{
-		public static Scene GetActiveScene() => new Scene { sceneName = Engine.sceneName };
 		public static void LoadScene(string sceneName) => LoadSceneAsync(sceneName);
 		public static AsyncOperation LoadSceneAsync(string sceneName)
 		{

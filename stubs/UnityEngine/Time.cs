@@ -11,9 +11,9 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		internal static double t, ut, levelLoad;
+		internal static double t, ut;
 		static float scale = 1f;
-		internal static void Reset() { t = ut = levelLoad = 0; scale = 1f; frameCount = 0; deltaTime = unscaledDeltaTime = 0; }
+		internal static void Reset() { t = ut = 0; scale = 1f; frameCount = 0; deltaTime = unscaledDeltaTime = 0; }
 		internal static void Advance()
 		{
 			frameCount++;
@@ -23,28 +23,22 @@ namespace UnityEngine
 			t += deltaTime;
 		}
 		public static float time => (float)t;
-		public static float unscaledTime => (float)ut;
-		public static float realtimeSinceStartup => (float)ut;
-		public static float timeSinceLevelLoad => (float)(t - levelLoad);
 		public static float deltaTime { get; private set; }
 		public static float unscaledDeltaTime { get; private set; }
 		public static int frameCount { get; private set; }
 		public static float timeScale { get { return scale; } set { scale = Math.Max(0f, value); } }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 
 	public struct Touch
 	{
 		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
-		public Vector2 deltaPosition { get; set; }
-		public float deltaTime { get; set; }
-		public int tapCount { get; set; }
 		public TouchPhase phase { get; set; }
 	}
 
-	// One simulated finger (fingerId 0); mouse button 0 mirrors it.
+	// One simulated finger (fingerId 0).
 	public static class Input
 	{
 		static readonly Queue<KeyValuePair<int, Vector2>> events = new Queue<KeyValuePair<int, Vector2>>();
@@ -56,10 +50,9 @@ namespace UnityEngine
 		public static void SimulateMove(Vector2 screenPos) => events.Enqueue(new KeyValuePair<int, Vector2>(1, screenPos));
 		public static void SimulateRelease() => events.Enqueue(new KeyValuePair<int, Vector2>(2, default));
 
-		internal static void Reset() { events.Clear(); down = false; touch = default; pos = default; mouseDown = mouseUp = false; }
+		internal static void Reset() { events.Clear(); down = false; touch = default; pos = default; }
 		internal static void Advance()
 		{
-			mouseDown = mouseUp = false;
 			if (down && touch.phase == TouchPhase.Ended) down = false;
 			bool began = false, ended = false;
 			while (events.Count > 0)
@@ -73,57 +66,34 @@ namespace UnityEngine
 			}
 			if (began)
 			{
-				down = true; mouseDown = true;
-				touch = new Touch { fingerId = 0, position = pos, tapCount = 1, phase = TouchPhase.Began, deltaTime = Time.unscaledDeltaTime };
+				down = true;
+				touch = new Touch { fingerId = 0, position = pos, phase = TouchPhase.Began };
 			}
 			else if (down)
 			{
-				touch.deltaPosition = pos - touch.position;
+				touch.phase = ended ? TouchPhase.Ended : pos != touch.position ? TouchPhase.Moved : TouchPhase.Stationary;
 				touch.position = pos;
-				touch.deltaTime = Time.unscaledDeltaTime;
-				touch.phase = ended ? TouchPhase.Ended : touch.deltaPosition != Vector2.zero ? TouchPhase.Moved : TouchPhase.Stationary;
-				mouseUp = ended;
 			}
 		}
-		static bool mouseDown, mouseUp;
 
 		public static int touchCount => down ? 1 : 0;
 		public static Touch GetTouch(int index) { if (!down || index != 0) throw new ArgumentException("Index out of bounds."); return touch; }
-		public static Touch[] touches => down ? new[] { touch } : new Touch[0];
-		public static bool multiTouchEnabled { get; set; } = true;
-		public static Vector3 mousePosition => pos;
-		public static bool GetMouseButton(int button) => button == 0 && down && touch.phase != TouchPhase.Ended;
-		public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;
-		public static bool GetMouseButtonUp(int button) => button == 0 && mouseUp;
 	}
 
 	public static class Screen
 	{
-		public static int width { get; internal set; } = 720;
-		public static int height { get; internal set; } = 1280;
+		public static int width { get; } = 720;
+		public static int height { get; } = 1280;
 	}
 
-	public enum SystemLanguage
-	{
-		Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese,
-		Finnish, French, German, Greek, Hebrew, Hugarian, Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian,
-		Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish,
-		Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown, Hungarian = 18
-	}
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+	// The languages used, with Unity's values.
+	public enum SystemLanguage { English = 10, Korean = 23 }
 
 	public static class Application
 	{
 		public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
-		public static RuntimePlatform platform => RuntimePlatform.Android;
-		public static bool isEditor => false;
 		public static int targetFrameRate { get; set; } = -1;
 		public static void OpenURL(string url) => Engine.Out.WriteLine("open url: " + url);
-		public static void Quit()
-		{
-			foreach (MonoBehaviour mb in Engine.behaviours.ToArray()) if (mb.awoken && !mb.destroyed) Engine.Send(mb, "OnApplicationQuit");
-			Engine.Out.WriteLine("quit");
-		}
 		public static void LoadLevel(string name) => UnityEngine.SceneManagement.SceneManager.LoadScene(name);
 		public static AsyncOperation LoadLevelAsync(string name) => UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(name);
 	}
@@ -131,7 +101,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) => Engine.Out.WriteLine("log: " + message);
-		public static void LogWarning(object message) => Engine.Out.WriteLine("log: " + message);
 		public static void LogError(object message) => Engine.Out.WriteLine("error: " + message);
 	}
 

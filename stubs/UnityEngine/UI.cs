@@ -1,19 +1,12 @@
 // Stand-in for the Unity engine: the few UnityEngine.UI (uGUI) types the game calls.
 namespace UnityEngine.UI
 {
-	public class Graphic : MonoBehaviour
-	{
-		public Color color = Color.white;
-	}
-	public class Image : Graphic
-	{
-		public Sprite sprite;
-	}
+	public class Image : MonoBehaviour { }
 }
 
 namespace UnityEngine
 {
-	public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
+	public enum RenderMode { ScreenSpaceOverlay }
 
 	public class Canvas : Behaviour
 	{
