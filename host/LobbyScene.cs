@@ -67,7 +67,6 @@ public static class LobbyScene
         Boundary(grid, 0f, -13.2f, 11.2f, 10f);
         GameObject focusMask = Obj("EditFocusMask", roomsGo, 0, 0, false);
         Room[] rooms = new Room[RoomCount];
-        RoomSelector[] selectors = new RoomSelector[RoomCount];
         for (int i = 0; i < RoomCount; i++)
         {
             int id = i;
@@ -80,10 +79,9 @@ public static class LobbyScene
             Box(pressArea, 12, 12, null, true);
             LeanSelectable selectable = Add<LeanSelectable>(pressArea);
             Room room = rooms[i];
-            selectors[i] = Add<RoomSelector>(pressArea, s => s.room = room);
-            selectable.OnSelect.AddListener(selectors[i].onSelect);
+            selectable.OnSelect.AddListener(Add<RoomSelector>(pressArea, s => s.room = room).onSelect);
         }
-        Add<Rooms>(roomsGo, r => { r.rooms = rooms; r.cellGenerator = cells; r.editFocusMask = focusMask; });
+        Rooms roomList = Add<Rooms>(roomsGo, r => { r.rooms = rooms; r.cellGenerator = cells; r.editFocusMask = focusMask; });
 
         GameObject press = Obj("LeanPressSelect");
         Add<LeanPressSelect>(press);
@@ -123,7 +121,7 @@ public static class LobbyScene
 
         GameObject roomSelect = Obj("RoomSelectUI", ui, 0, 0, false);
         Add<LabelColorByLobbyMode>(Label("ChooseRoom", roomSelect, "Choose a room to decorate").gameObject);
-        for (int i = 1; i < RoomCount; i++) Button("AddRoom" + i, roomSelect, selectors[i], "open");
+        for (int i = 1; i < RoomCount; i++) Button("AddRoom" + i, roomSelect, roomList, "openRoom", i);
         Add<RoomUISwitcher>(lobby, r => r.ui = new[] { roomSelect });
 
         // The inventory and the edit panels.

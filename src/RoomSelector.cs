@@ -2,7 +2,7 @@ using UnityEngine;
 
 // On each room, with the LeanSelectable and collider that the room press finds. The collider is on
 // only while rooms are being chosen (in the other modes taps go to the furniture over it): pressing
-// an opened room focuses it, zooms onto it and gets it ready to edit. The room's add button opens it.
+// an opened room focuses it, zooms onto it and gets it ready to edit.
 public class RoomSelector : MonoBehaviour, ILobbyModeListener
 {
     public Room room;
@@ -37,10 +37,5 @@ public class RoomSelector : MonoBehaviour, ILobbyModeListener
         rooms.setFocusedRoom(room.id);
         cameraSwitcher.zoomAndDisable(room.getRoomPos());
         lobbyModeEvent.changeMode(LobbyMode.READY_TO_EDIT);
-    }
-
-    public void open()
-    {
-        rooms.openRoom(room.id);
     }
 }
