@@ -168,7 +168,7 @@ public static class LobbyScene
         Label("Text", noAdsLoading, "...");
         Button(noAdsGo, Add<NoAds>(noAdsGo, n => { n.indexOfIap = IapNoAds; n.loading = noAdsLoading; }), "onNoAdsButtonClick");
 
-        windows.storeWindow = BuildShop(ui, infos, windows, modes, shopEvent);
+        windows.storeWindow = BuildShop(ui, infos, windows, modes, shopEvent, goPopong);
     }
 
     // A piece as its prefab: four rotations (one for a room or floor tile), each with its sprite, its
@@ -259,7 +259,7 @@ public static class LobbyScene
 
     // The shop window: the brand logos, whose centred one picks the page of furniture cards, and the
     // offers (packs, memberships, coins, a free piece).
-    static GameObject BuildShop(GameObject ui, FunitureInfos infos, WindowManager windows, LobbyModeEvent modes, EventSender shopEvent)
+    static GameObject BuildShop(GameObject ui, FunitureInfos infos, WindowManager windows, LobbyModeEvent modes, EventSender shopEvent, GoPopongScene goPopong)
     {
         GameObject shopGo = Obj("ShopWindow", ui, 0, 0, false);
         UIButton close = Button("Close", shopGo, windows, "hide", WindowManager.STORE);
@@ -288,7 +288,9 @@ public static class LobbyScene
         {
             b.logo = Add<UISprite>(brandLogo);
             b.brandName = Label("Name", brandLogo);
+            b.goPopongScene = goPopong;
         });
+        Button(brandLogo, brandHandler, "onClick");
         GameObject generalBG = Obj("GeneralBG", shopGo, 0, 0, false);
         UIScrollView scrollView = Add<UIScrollView>(list);
         Add<Shop>(shopGo, s =>

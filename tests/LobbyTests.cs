@@ -244,4 +244,18 @@ public class LobbyTests
         Assert.Contains("CAT_BOX(Clone)/Sprite0 at (2, -7)", screen);
         Assert.Single(UnityEngine.Object.FindObjectsOfType<GoPopongScene>());
     }
+
+    [Fact]
+    public void BrandLogoStartsThatBrandsStageAndPoPongButtonKeepsIt()
+    {
+        Lobby.Start(("didTutorial1", 1));
+        Lobby.Do("click ShopButton", "click BrandLogo");
+        Assert.Equal("Lobby", Host.Scene);
+        string said = Lobby.Do("click Grid/3", "click BrandLogo", "wait 2", "show");
+        Assert.Equal("PoPong", Host.Scene);
+        Assert.Contains("BrandBonusLabel: \"CHERRY BARB bonus score +0\"", said);
+        Assert.Contains("sound: popong_cherry_barb", said);
+        Lobby.Do("click PauseButton", "click PauseHomeButton", "wait 1");
+        Assert.Contains("sound: popong_cherry_barb", Lobby.Do("click PoPongButton", "wait 2"));
+    }
 }
