@@ -331,6 +331,11 @@ public static class LobbyScene
         IapButton(Obj("BuyGold", general), IapGold, restorerer.onRestoreGoldMembership);
         IapButton(Obj("BuyPlatinum", general), IapGold + 1, restorerer.onRestorePlatinumMembership);
         IapButton(Obj("BuyDiamond", general), IapGold + 2, restorerer.onRestoreDiamondMembership);
+        IapManager store = Singleton<IapManager>.Instance;
+        store.setRestoreHandler(IapNoAds, restorerer.onRestoreNoAds);
+        store.setRestoreHandler(IapGold, restorerer.onRestoreGoldMembership);
+        store.setRestoreHandler(IapGold + 1, restorerer.onRestorePlatinumMembership);
+        store.setRestoreHandler(IapGold + 2, restorerer.onRestoreDiamondMembership);
         GameObject coinPack = Obj("CoinPack", general);
         GameObject coinLoading = Obj("Loading", coinPack, 0, 0, false);
         Label("Text", coinLoading, "...");

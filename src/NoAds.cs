@@ -34,6 +34,10 @@ public class NoAds : MonoBehaviour {
 
     public virtual void onPurchaseProcessComplete(bool isSuccess)
     {
+        if (isSuccess)
+        {
+            PrefManager.instance.setIntValue("noAds", 1);
+        }
         if (loading != null)
         {
             loading.SetActive(false);

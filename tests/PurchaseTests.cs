@@ -1,4 +1,5 @@
 using System.Text.RegularExpressions;
+using UnityEngine;
 using Xunit;
 
 // Issue 3: real-money purchases through the Lobby's buttons, answered by the billing stand-in.
@@ -25,7 +26,7 @@ public class PurchaseTests
     }
 
     [Fact]
-    public void APaidPurchaseGrantsWhatWasBought()
+    public void APaidPurchaseGrantsWhatWasBoughtAndARestoreAppliesItAgain()
     {
         Lobby.Start(("coin", "5000"), ("lastPackIndex", 0));
         Singleton<IapManager>.Instance.TestAnswer(true);
@@ -38,5 +39,15 @@ public class PurchaseTests
         Assert.Equal(FunitureId.GOLD_MEMBERSHIP_ROOM, Lobby.Saved(7).funitureId);
         Assert.Equal(FunitureId.DEVELOPER_DESK, Lobby.Saved(8).funitureId);
         Assert.Contains("Card_DEVELOPER_DESK/Buy/Price: \"8910\"", said);
+        Lobby.Do("click Close", "click OptionButton", "click NoAdsButton");
+        Assert.Equal("1", Lobby.Pref("noAds"));
+
+        PlayerPrefs.DeleteAll();
+        said = Lobby.Do("click RestoreButton");
+        Assert.Contains("billing: restore product 0", said);
+        Assert.DoesNotContain("product 1", said);
+        Assert.Equal("1", Lobby.Pref("noAds"));
+        Assert.Equal("0", Lobby.Pref("MyMemberShip"));
+        Assert.Equal("100000", Lobby.Pref("coin"));
     }
 }
