@@ -57,8 +57,7 @@ public class TimeCountDown : MonoBehaviour {
         currentDate = System.DateTime.Now;
         difference = currentDate.Subtract(oldDate);
 
-        // Days are dropped, so after 25 hours this counts only 1 hour.
-        int remainSecond = difference.Hours * 3600 + difference.Minutes * 60 + difference.Seconds;
+        int remainSecond = (int)Math.Min(difference.TotalSeconds, int.MaxValue);
 
         if (remainSecond >= timeSec) {
             // Resets the pivot before the callback, so the callback sees a fresh countdown.

@@ -121,7 +121,7 @@ public class LobbyTests
     [Fact]
     public void FreeFurnitureAndTheRandomPackOffer()
     {
-        Lobby.Start(("lastPackIndex", 0), ("pivotTimepack", DateTime.Now.AddHours(-5).ToBinary()));
+        Lobby.Start(("lastPackIndex", 0), ("pivotTimepack", DateTime.Now.AddHours(-25).ToBinary()));
         string screen = Lobby.Do("click ShopButton", "show");
         Assert.Contains("Packs/GamePack", screen);
         screen = Lobby.Do("click FreeGift", "wait 1.1", "show");
