@@ -88,7 +88,8 @@ public class FunitureEditor : MonoBehaviour
         selected.erase();
     }
 
-    // Back to the last saved place and cells, and dropped there.
+    // Back to the last saved place and cells, and dropped there; a piece with no saved place goes
+    // back to the inventory.
     public void undo()
     {
         Funiture funiture = selected;
@@ -97,7 +98,14 @@ public class FunitureEditor : MonoBehaviour
             cellGenerator.load();
         }
         funiture.undo();
-        funiture.done();
+        if (funiture.isLanded)
+        {
+            funiture.done();
+        }
+        else
+        {
+            funiture.erase();
+        }
     }
 
     bool isOnCells(Funiture funiture)

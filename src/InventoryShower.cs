@@ -59,6 +59,8 @@ public class InventoryShower : MonoBehaviour, ILobbyModeListener
 
     public void place(int funitureModelId)
     {
+        Funiture placing = funitureFactory.findFunitureInLanded(funitureModelId);
+        if (placing != null && placing.gameObject.activeSelf) return;
         FunitureModel model = inventory.inventoryList[funitureModelId - 1];
         if (model.type == FunitureType.ROOM || model.type == FunitureType.FLOOR_TILE)
         {

@@ -9,11 +9,11 @@ public class ScrollViewCenterItemEvent : MonoBehaviour
 
     public Transform grid;
 
-    // Puts the scroll view back at pos and centres the item at index.
-    public void moveTo(int index, Vector3 pos)
+    // Puts the scroll view back at pos and centres the item named by that brand value.
+    public void moveTo(int brand, Vector3 pos)
     {
         transform.localPosition = pos;
-        centerOn(grid.GetChild(index).gameObject);
+        centerOn(grid.Find(brand.ToString()).gameObject);
     }
 
     public void centerOn(GameObject item)

@@ -46,9 +46,9 @@ public class Shop : MonoBehaviour
     void OnEnable()
     {
         // The -2 sentinel matches no item, so the first centered callback always refreshes the UI;
-        // the view moves to index 0, the first page.
+        // the view moves to index -1.
         cursor = -2;
-        scrollViewCenterItemEvent.moveTo(cursor + 2, new Vector3(600, 677, 0));
+        scrollViewCenterItemEvent.moveTo(cursor + 1, new Vector3(600, 677, 0));
     }
 
     void updateUI()
