@@ -64,6 +64,7 @@ public class SharedPartsTests
     {
         LanguageManager.Translated english = new LanguageManager.Translated { lang = SystemLanguage.English, str = "Shop" };
         LanguageManager.Translated korean = new LanguageManager.Translated { lang = SystemLanguage.Korean, str = "상점" };
+        SystemLanguage machine = Application.systemLanguage;
         Application.systemLanguage = SystemLanguage.Korean;
         try
         {
@@ -73,6 +74,6 @@ public class SharedPartsTests
             Assert.Equal("Play", LanguageManager.instance.translate("play"));
             Assert.Equal("", LanguageManager.instance.translate("none"));
         }
-        finally { Application.systemLanguage = SystemLanguage.English; }
+        finally { Application.systemLanguage = machine; }
     }
 }

@@ -108,8 +108,9 @@ namespace UnityEngine
 		}
 		public static Collider2D OverlapPoint(Vector2 point) => OverlapPoint(point, DefaultRaycastLayers);
 		public static Collider2D OverlapPoint(Vector2 point, int layerMask) => OverlapPointAll(point, layerMask).FirstOrDefault();
+		// Ordered by z, the lowest first, as the engine answers.
 		public static Collider2D[] OverlapPointAll(Vector2 point, int layerMask = DefaultRaycastLayers) =>
-			Live(layerMask).Where(c => c.OverlapPoint(point)).ToArray();
+			Live(layerMask).Where(c => c.OverlapPoint(point)).OrderBy(c => c.transform.position.z).ToArray();
 
 		// Trigger messages between overlapping colliders (at least one a trigger), sent at the end of each frame.
 		internal static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();

@@ -91,7 +91,9 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
+		// The machine's UI language (LANG), as a device answers with its own.
+		public static SystemLanguage systemLanguage { get; set; } =
+			CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "ko" ? SystemLanguage.Korean : SystemLanguage.English;
 		public static int targetFrameRate { get; set; } = -1;
 		public static void OpenURL(string url) => Engine.Out.WriteLine("open url: " + url);
 		public static void LoadLevel(string name) => UnityEngine.SceneManagement.SceneManager.LoadScene(name);
