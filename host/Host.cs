@@ -35,10 +35,16 @@ public static class Host
     /// <summary>Runs one command line and returns what it printed.</summary>
     public static string Do(string line)
     {
+        return Printed(() => Run(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries)));
+    }
+
+    /// <summary>What the game printed while the action ran.</summary>
+    public static string Printed(Action action)
+    {
         TextWriter old = Engine.Out;
         StringWriter sw = new StringWriter();
         Engine.Out = sw;
-        try { Run(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries)); }
+        try { action(); }
         finally { Engine.Out = old; }
         return sw.ToString();
     }

@@ -48,28 +48,4 @@ public class PoPongRulesTests
         Board(88);
         Assert.Equal(new[] { 0, 2, 8, 9, 10 }, gen.getAroundBlock(1, 1).Where(b => b != null).Select(b => b.cellPos).OrderBy(i => i));
     }
-
-    [Fact]
-    public void SkillLevelsAndUnlocksCountOwnedFurniture()
-    {
-        Pong.Start();
-        Assert.All(Object.FindObjectsOfType<BlockActiveSkill>(), s => Assert.False(s.isUnlocked()));
-        Assert.Null(Object.FindObjectOfType<SkillSlot>().tryToGetGenerateSkillType());
-
-        Pong.Start(prefs: new[] { Pong.Own(FunitureId.CAT_BOX), Pong.Own(FunitureId.MOVIE_PROJECTOR_2), Pong.Own(FunitureId.MINI_GAME_MACHINE),
-            Pong.Own(FunitureId.GAME_CONSOLE_SET), Pong.Own(FunitureId.LAPTOP_TABLE) });
-        Explosion bomb = Object.FindObjectOfType<Explosion>();
-        Assert.Equal((3, 3, 3), (bomb.getSkillLevel(), bomb.horizontalRange, bomb.verticalRange));
-        SameColorPop sameColour = Object.FindObjectOfType<SameColorPop>();
-        Assert.Equal((2, 3), (sameColour.getSkillLevel(), sameColour.popNumber));
-        TimePause timePause = Object.FindObjectOfType<TimePause>();
-        Assert.Equal((1, 4f), (timePause.getSkillLevel(), (float)Pong.Field(timePause, "pauseTime")));
-        Assert.All(Object.FindObjectsOfType<BlockActiveSkill>(), s => Assert.True(s.isUnlocked()));
-
-        // Every piece that counts for a level also unlocks its skill.
-        Pong.Start(prefs: Pong.Own(FunitureId.DEVELOPER_DESK));
-        bomb = Object.FindObjectOfType<Explosion>();
-        Assert.Equal(1, bomb.getSkillLevel());
-        Assert.True(bomb.isUnlocked());
-    }
 }

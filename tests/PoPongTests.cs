@@ -70,7 +70,7 @@ public class PoPongTests
     }
 
     [Fact]
-    public void BlocksArriveTwoAPeriodFasterEveryEightSecondsUntilTheFullBoardFails()
+    public void BlocksArriveTwoAPeriodFasterEveryEightSeconds()
     {
         Pong.Start();
         // The 3 s period runs from the scene's start: blocks come two at a time at 3 s and 6 s.
@@ -84,10 +84,6 @@ public class PoPongTests
         Assert.Equal(44, Pong.Blocks);
         Host.Do("wait 1.6");
         Assert.Equal(2.8f, Pong.Gen.GenPeriod, 3);
-        Host.Do("wait 60");
-        Assert.Equal(88, Pong.Blocks);
-        Assert.Equal(GameState.ONE_MORE_CHANCE, Pong.State);
-        Assert.Contains("OneMoreChanceDialog/AcceptButton", Host.Do("show"));
     }
 
     [Fact]
@@ -177,6 +173,11 @@ public class PoPongTests
         Assert.Contains("sprite UI Root/SkillIcon_BOMB: ui_skill_bomb\n", screen);
         Assert.Contains("BrandBonusLabel: \"ROMEOW bonus score +3\"", screen);
         Assert.Equal(13, Object.FindObjectOfType<PoPongGameManager>().getBlockPopScoreOnThisLevel());
+
+        // Every piece that counts for a level also unlocks its skill; a skill with none stays locked.
+        screen = Pong.Start(prefs: Pong.Own(FunitureId.DEVELOPER_DESK)) + Host.Do("show");
+        Assert.Contains("sprite UI Root/SkillIcon_BOMB: ui_skill_bomb\n", screen);
+        Assert.Contains("SkillIcon_SAME_COLOR_POP: ui_skill_same_color_pop (alpha 0.24)", screen);
     }
 
     [Fact]

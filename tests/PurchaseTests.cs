@@ -2,7 +2,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// Issue 3: real-money purchases through the Lobby's buttons, answered by the billing stand-in.
+// Real-money purchases through the Lobby's buttons, answered by the billing stand-in.
 public class PurchaseTests
 {
     // A furniture pack, a membership, the coin pack and the developer desk's own price.

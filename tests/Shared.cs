@@ -34,27 +34,14 @@ static class Saves
     public static string Start(string scene, int seed, IEnumerable<(string key, object value)> prefs)
     {
         File.WriteAllLines(PrefsPath, prefs.Select(p => (p.value is int ? "i" : "s") + "\t" + p.key + "\t" + p.value));
-        return Output.Of(() => Host.Start(scene, PrefsPath, seed));
+        return Host.Printed(() => Host.Start(scene, PrefsPath, seed));
     }
 
     /// <summary>Quits, then enters the same scene again with the values saved so far.</summary>
     public static string Restart()
     {
         Host.Do("quit");
-        return Output.Of(() => Host.Start(Host.Scene, PrefsPath));
-    }
-}
-
-static class Output
-{
-    /// <summary>What the game printed while the action ran.</summary>
-    public static string Of(Action action)
-    {
-        TextWriter old = Engine.Out;
-        StringWriter sw = new StringWriter();
-        Engine.Out = sw;
-        try { action(); } finally { Engine.Out = old; }
-        return sw.ToString();
+        return Host.Printed(() => Host.Start(Host.Scene, PrefsPath));
     }
 }
 

@@ -50,11 +50,11 @@ public class SharedPartsTests
     {
         string path = Path.GetTempFileName();
         Bare.Start(path);
-        Assert.Contains("sound: pop", Output.Of(() => SoundManager.instance.playEffect("pop")));
+        Assert.Contains("sound: pop", Host.Printed(() => SoundManager.instance.playEffect("pop")));
         PrefManager.instance.setIntValue("effectOn", 0);
         PlayerPrefs.Save();
         Bare.Start(path);
-        Assert.DoesNotContain("sound:", Output.Of(() => SoundManager.instance.playEffect("pop")));
+        Assert.DoesNotContain("sound:", Host.Printed(() => SoundManager.instance.playEffect("pop")));
         Assert.False(SoundManager.instance.bgmAudioSource.mute);
         File.Delete(path);
     }

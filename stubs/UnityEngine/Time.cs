@@ -165,7 +165,6 @@ namespace UnityEngine
 		public static float GetFloat(string key, float defaultValue = 0f) => values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
 		public static string GetString(string key, string defaultValue = "") => values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
 		public static bool HasKey(string key) => values.ContainsKey(key);
-		public static void DeleteKey(string key) { if (values.Remove(key)) dirty = true; }
 		public static void DeleteAll() { values.Clear(); dirty = true; }
 		public static IEnumerable<KeyValuePair<string, object>> All() => values.OrderBy(kv => kv.Key, StringComparer.Ordinal);
 	}
