@@ -81,29 +81,15 @@ namespace UnityEngine
 		// Unity order: rotate about z, then x, then y.
 		public static Quaternion Euler(float ex, float ey, float ez) =>
 			AngleAxis(ey, Vector3.up) * AngleAxis(ex, Vector3.right) * AngleAxis(ez, Vector3.forward);
-		public static Quaternion Euler(Vector3 e) => Euler(e.x, e.y, e.z);
 		public static Quaternion AngleAxis(float angle, Vector3 axis)
 		{
 			axis = axis.normalized;
 			double h = angle * Mathf.Deg2Rad / 2, s = Math.Sin(h);
 			return new Quaternion((float)(axis.x * s), (float)(axis.y * s), (float)(axis.z * s), (float)Math.Cos(h));
 		}
-		public Vector3 eulerAngles
-		{
-			get
-			{
-				double sx = 2 * (w * x - y * z);
-				float ex = (float)(Math.Abs(sx) >= 1 ? Math.PI / 2 * Math.Sign(sx) : Math.Asin(sx));
-				float ey = (float)Math.Atan2(2 * (w * y + x * z), 1 - 2 * (x * x + y * y));
-				float ez = (float)Math.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z));
-				return new Vector3(Norm(ex * Mathf.Rad2Deg), Norm(ey * Mathf.Rad2Deg), Norm(ez * Mathf.Rad2Deg));
-			}
-			set { this = Euler(value); }
-		}
-		static float Norm(float a) { a %= 360f; if (a < 0) a += 360f; return (float)Math.Round(a, 4) % 360f; }
+		public Vector3 eulerAngles { set { this = Euler(value.x, value.y, value.z); } }
 		public override bool Equals(object o) => o is Quaternion q && q.x == x && q.y == y && q.z == z && q.w == w;
 		public override int GetHashCode() => x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode() ^ w.GetHashCode();
-		public override string ToString() => eulerAngles.ToString();
 	}
 
 	public struct Color

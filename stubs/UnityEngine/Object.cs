@@ -217,7 +217,6 @@ namespace UnityEngine
 			get { return parentT == null ? lr : parentT.rotation * lr; }
 			set { lr = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 lossyScale => parentT == null ? ls : Vector3.Scale(parentT.lossyScale, ls);
 		public Vector3 up { set { rotation = FromTo(Vector3.up, value); } }
 		// Rotation about z that turns a into b (2D use).

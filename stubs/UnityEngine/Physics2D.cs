@@ -40,31 +40,28 @@ namespace UnityEngine
 		public bool isTrigger;
 		public Vector2 offset;
 		internal bool Usable => enabledFlag && !destroyed && go.activeInHierarchy;
-		// The shape as a box in its own frame: centre, half size, z rotation.
+		// The shape as an upright box: centre and half size.
 		internal Vector2 Center => transform.TransformPoint(offset);
-		internal float Angle => transform.eulerAngles.z * Mathf.Deg2Rad;
 		internal abstract Vector2 Half { get; }
-		Vector2 Turn(Vector2 d, float a) { float c = Mathf.Cos(a), s = Mathf.Sin(a); return new Vector2(d.x * c - d.y * s, d.x * s + d.y * c); }
 
 		public Bounds bounds
 		{
 			get
 			{
 				Vector2 h = Half, ctr = Center;
-				float c = Math.Abs(Mathf.Cos(Angle)), s = Math.Abs(Mathf.Sin(Angle));
-				return new Bounds(new Vector3(ctr.x, ctr.y, transform.position.z), new Vector3((h.x * c + h.y * s) * 2, (h.x * s + h.y * c) * 2, 0));
+				return new Bounds(new Vector3(ctr.x, ctr.y, transform.position.z), new Vector3(h.x * 2, h.y * 2, 0));
 			}
 		}
 		public bool OverlapPoint(Vector2 point)
 		{
-			Vector2 p = Turn(point - Center, -Angle), h = Half;
+			Vector2 p = point - Center, h = Half;
 			return Math.Abs(p.x) <= h.x && Math.Abs(p.y) <= h.y;
 		}
 		internal bool Overlaps(Collider2D o) { Bounds a = bounds, b = o.bounds; return a.min.x <= b.max.x && a.max.x >= b.min.x && a.min.y <= b.max.y && a.max.y >= b.min.y; }
 		// Distance along the unit direction to the box (0 when starting inside), or -1.
-		internal float Cast(Vector2 origin, Vector2 dir)
+		internal float Cast(Vector2 origin, Vector2 d)
 		{
-			Vector2 o = Turn(origin - Center, -Angle), d = Turn(dir, -Angle), h = Half;
+			Vector2 o = origin - Center, h = Half;
 			if (Math.Abs(o.x) <= h.x && Math.Abs(o.y) <= h.y) return 0;
 			float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
 			for (int i = 0; i < 2; i++)
