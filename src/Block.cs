@@ -8,12 +8,16 @@ using System.Collections;
 /// </summary>
 public class Block : MonoBehaviour, IHittable
 {
-	// Kind of this prefab, 0..BLOCK_VARIATION_NUM-1: same typeId means same colour.
+	/// <summary>
+	/// Kind of this prefab, 0..BLOCK_VARIATION_NUM-1: same typeId means same colour.
+	/// </summary>
 	public int typeId;
 	public int cellPos;
 	public Transform thisTrans;
 
-	// One child per active skill, named after the skill's class, shown while the block carries it.
+	/// <summary>
+	/// One child per active skill, named after the skill's class, shown while the block carries it.
+	/// </summary>
 	public GameObject[] skillMarks;
 
 	public float spawnTime = 0.2f;

@@ -6,7 +6,9 @@ using UnityEngine;
 /// </summary>
 public abstract class BlockSkill : MonoBehaviour
 {
-	// Percent chance that a new block carries this skill; SkillPotion raises it for one stage.
+	/// <summary>
+	/// Percent chance that a new block carries this skill; SkillPotion raises it for one stage.
+	/// </summary>
 	public float triggerProb;
 
 	protected virtual void Awake()

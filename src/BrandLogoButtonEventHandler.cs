@@ -1,6 +1,8 @@
 using UnityEngine;
 
-// The logo and name of the brand whose page the shop shows; a click plays that brand's PoPong stage.
+/// <summary>
+/// The logo and name of the brand whose page the shop shows; a click plays that brand's PoPong stage.
+/// </summary>
 public class BrandLogoButtonEventHandler : MonoBehaviour
 {
     public UISprite logo;
@@ -16,7 +18,9 @@ public class BrandLogoButtonEventHandler : MonoBehaviour
         brandName.text = Singleton<FunitureInfos>.Instance.getBrandName(brand);
     }
 
-    // The unbranded page has no stage.
+    /// <summary>
+    /// The unbranded page has no stage.
+    /// </summary>
     public void onClick()
     {
         if (brand == Brand.UNBRANDED) return;

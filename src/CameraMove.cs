@@ -1,6 +1,8 @@
 using UnityEngine;
 
-// On the camera: puts it over a point of the lobby, keeping its distance.
+/// <summary>
+/// On the camera: puts it over a point of the lobby, keeping its distance.
+/// </summary>
 public class CameraMove : MonoBehaviour
 {
     public void move(Vector3 pos)

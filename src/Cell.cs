@@ -1,8 +1,10 @@
 using UnityEngine;
 
-// One cell of a room's grid (a trigger tagged "Cell"). threeDPos is its place in the grid, counted
-// from 1; y = 1 is the row along the back wall. A filled cell holds the id of the piece on it. The
-// committed state is the one last kept, to which a cell that a piece only passed over goes back.
+/// <summary>
+/// One cell of a room's grid (a trigger tagged "Cell"). threeDPos is its place in the grid, counted
+/// from 1; y = 1 is the row along the back wall. A filled cell holds the id of the piece on it. The
+/// committed state is the one last kept, to which a cell that a piece only passed over goes back.
+/// </summary>
 public class Cell : MonoBehaviour
 {
     public CellGenerator myMotherGen;
@@ -28,7 +30,9 @@ public class Cell : MonoBehaviour
         funitureId = -1;
     }
 
-    // Shows under the piece being edited whether it can land here.
+    /// <summary>
+    /// Shows under the piece being edited whether it can land here.
+    /// </summary>
     public void setLandable(bool isLandable)
     {
         mark.sprite = isLandable ? landableMark : unlandableMark;

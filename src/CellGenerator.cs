@@ -1,10 +1,12 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-// The cell grid of the room being edited. Awake lays out width x depth cells from cellPrefab on the
-// isometric floor: cell (x, y, 0) sits at origin + (x - 1) * stepX + (y - 1) * stepY, and y = 1 is
-// the row along the back wall. The grid moves to the focused room, and each room keeps which piece
-// fills each cell in the pref "<roomId>_cells" (the ids in grid order, -1 for a free cell).
+/// <summary>
+/// The cell grid of the room being edited. Awake lays out width x depth cells from cellPrefab on the
+/// isometric floor: cell (x, y, 0) sits at origin + (x - 1) * stepX + (y - 1) * stepY, and y = 1 is
+/// the row along the back wall. The grid moves to the focused room, and each room keeps which piece
+/// fills each cell in the pref "&lt;roomId&gt;_cells" (the ids in grid order, -1 for a free cell).
+/// </summary>
 public class CellGenerator : MonoBehaviour
 {
     public GameObject cellPrefab;
@@ -13,7 +15,9 @@ public class CellGenerator : MonoBehaviour
     public Vector3 origin;
     public Vector3 stepX = new Vector3(1f, -0.5f, 0f);
     public Vector3 stepY = new Vector3(-1f, -0.5f, 0f);
-    // A point further than this from every cell is off the grid.
+    /// <summary>
+    /// A point further than this from every cell is off the grid.
+    /// </summary>
     public float reach = 3f;
 
     Cell[,] cells;
@@ -51,9 +55,11 @@ public class CellGenerator : MonoBehaviour
         transform.position = pos;
     }
 
-    // The free cells of a footprint scaleRegion.x by scaleRegion.y (turned on odd rotations) that
-    // starts at origin. Cells off the grid or filled by another piece are left out, so a bad spot
-    // gives fewer cells than the piece needs.
+    /// <summary>
+    /// The free cells of a footprint scaleRegion.x by scaleRegion.y (turned on odd rotations) that
+    /// starts at origin. Cells off the grid or filled by another piece are left out, so a bad spot
+    /// gives fewer cells than the piece needs.
+    /// </summary>
     public Cell[] getFuniturePositionedLandableCells(Cell origin, Vector3 scaleRegion, int rotation)
     {
         int sizeX = (int)scaleRegion.x;
@@ -90,7 +96,9 @@ public class CellGenerator : MonoBehaviour
         return cells[x - 1, y - 1];
     }
 
-    // Keeps the cells as they are now, and saves them for this room.
+    /// <summary>
+    /// Keeps the cells as they are now, and saves them for this room.
+    /// </summary>
     public void commit()
     {
         string saved = "";
@@ -105,7 +113,9 @@ public class CellGenerator : MonoBehaviour
         }
     }
 
-    // Back to the cells last saved for this room.
+    /// <summary>
+    /// Back to the cells last saved for this room.
+    /// </summary>
     public void load()
     {
         string[] saved = PlayerPrefs.GetString(roomId + "_cells", "").Split(',');
@@ -117,7 +127,9 @@ public class CellGenerator : MonoBehaviour
         }
     }
 
-    // Frees the cells of a piece that is picked up to be moved.
+    /// <summary>
+    /// Frees the cells of a piece that is picked up to be moved.
+    /// </summary>
     public void releaseFuniture(int funitureId)
     {
         foreach (Cell cell in cells)
@@ -142,8 +154,10 @@ public class CellGenerator : MonoBehaviour
         return false;
     }
 
-    // The floor pieces on this grid are drawn in order of x + y of their cell, so a piece nearer the
-    // front corner covers those behind it; each keeps its new order and depth.
+    /// <summary>
+    /// The floor pieces on this grid are drawn in order of x + y of their cell, so a piece nearer the
+    /// front corner covers those behind it; each keeps its new order and depth.
+    /// </summary>
     public void updateFunitureRenderingOrder()
     {
         List<Funiture> pieces = new List<Funiture>();
@@ -170,8 +184,10 @@ public class CellGenerator : MonoBehaviour
         }
     }
 
-    // The cell nearest to position, or null off the grid. SIDE pieces hang on the back wall, so only
-    // its row is theirs.
+    /// <summary>
+    /// The cell nearest to position, or null off the grid. SIDE pieces hang on the back wall, so only
+    /// its row is theirs.
+    /// </summary>
     public Cell getNearestCell(FunitureType type, Vector3 position)
     {
         Cell nearest = null;

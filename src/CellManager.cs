@@ -1,7 +1,9 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-// The cells marked under the piece being edited (its footprint where it hovers).
+/// <summary>
+/// The cells marked under the piece being edited (its footprint where it hovers).
+/// </summary>
 public class CellManager : Singleton<CellManager>
 {
     List<Cell> selectedCells = new List<Cell>();
@@ -15,9 +17,11 @@ public class CellManager : Singleton<CellManager>
         selectedCells.Add(cell);
     }
 
-    // The marks go, and the cells go back to their committed state, so a spot the piece only passed
-    // over stays free; after a commit the piece's new cells stay filled. isClean empties the cells
-    // instead, for a piece that is erased.
+    /// <summary>
+    /// The marks go, and the cells go back to their committed state, so a spot the piece only passed
+    /// over stays free; after a commit the piece's new cells stay filled. isClean empties the cells
+    /// instead, for a piece that is erased.
+    /// </summary>
     public void clearSeletedCell(bool isClean = false)
     {
         for (int i = 0; i < selectedCells.Count; i++)

@@ -1,6 +1,8 @@
 using UnityEngine;
 
-// A pooled puff of dust, made where a piece lands, sized to the piece.
+/// <summary>
+/// A pooled puff of dust, made where a piece lands, sized to the piece.
+/// </summary>
 public class Dusts : MonoBehaviour
 {
     public void make(Vector3 pos, float scale)

@@ -1,7 +1,9 @@
 using UnityEngine;
 
-// On "LeanTapSelect": pieces can be tapped only while a room is being edited, and a selected piece
-// keeps the lobby in EDITING until it is dropped.
+/// <summary>
+/// On "LeanTapSelect": pieces can be tapped only while a room is being edited, and a selected piece
+/// keeps the lobby in EDITING until it is dropped.
+/// </summary>
 public class EditEventHandler : MonoBehaviour, ILobbyModeListener
 {
     Lean.Touch.LeanTapSelect tapSelect;

@@ -1,7 +1,9 @@
 using UnityEngine;
 
-// An edit panel (it stays active, as pieces find it by name): its buttons show while a piece of
-// the panel's kind is selected.
+/// <summary>
+/// An edit panel (it stays active, as pieces find it by name): its buttons show while a piece of
+/// the panel's kind is selected.
+/// </summary>
 public abstract class EditorButtonShower : MonoBehaviour
 {
     public GameObject buttons;

@@ -1,4 +1,6 @@
-// On "FloorFunitureEditPanel": rotate, done, erase and undo, for pieces that stand on the cells.
+/// <summary>
+/// On "FloorFunitureEditPanel": rotate, done, erase and undo, for pieces that stand on the cells.
+/// </summary>
 public class FloorEditorButtonShower : EditorButtonShower
 {
     protected override bool isShownFor(FunitureType type)

@@ -1,10 +1,12 @@
 using UnityEngine;
 using System.Collections;
 
-// On "LeanTapSelect": edits the piece that is selected. While a floor or side piece is selected, its
-// cells are free and a moving finger drags it from cell to cell (off the grid it follows the finger
-// onto the boundary); the edit panel's buttons rotate it, drop it (done), erase it or undo its
-// changes.
+/// <summary>
+/// On "LeanTapSelect": edits the piece that is selected. While a floor or side piece is selected, its
+/// cells are free and a moving finger drags it from cell to cell (off the grid it follows the finger
+/// onto the boundary); the edit panel's buttons rotate it, drop it (done), erase it or undo its
+/// changes.
+/// </summary>
 public class FunitureEditor : MonoBehaviour
 {
     public CellGenerator cellGenerator;
@@ -60,7 +62,9 @@ public class FunitureEditor : MonoBehaviour
         }
     }
 
-    // Only a moving finger drags, so the tap that selects a piece does not move it.
+    /// <summary>
+    /// Only a moving finger drags, so the tap that selects a piece does not move it.
+    /// </summary>
     void onFingerSet(Lean.Touch.LeanFinger finger)
     {
         if (selected == null || !isOnCells(selected) || finger.ScreenDelta == Vector2.zero)
@@ -88,8 +92,10 @@ public class FunitureEditor : MonoBehaviour
         selected.erase();
     }
 
-    // Back to the last saved place and cells, and dropped there; a piece with no saved place goes
-    // back to the inventory.
+    /// <summary>
+    /// Back to the last saved place and cells, and dropped there; a piece with no saved place goes
+    /// back to the inventory.
+    /// </summary>
     public void undo()
     {
         Funiture funiture = selected;
@@ -118,8 +124,10 @@ public class FunitureEditor : MonoBehaviour
         selected.thisTrans.position = new Vector3(pos.x, pos.y, 0f);
     }
 
-    // A collider switched off over a physics step touches the cell under it again, so the spot is
-    // checked for the piece as it is now (just selected, or turned).
+    /// <summary>
+    /// A collider switched off over a physics step touches the cell under it again, so the spot is
+    /// checked for the piece as it is now (just selected, or turned).
+    /// </summary>
     IEnumerator touchCellAgain(Funiture funiture)
     {
         Collider2D touch = funiture.GetComponent<Collider2D>();

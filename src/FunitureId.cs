@@ -1,5 +1,7 @@
-// One value per catalogue entry, from 0 in the order of FunitureInfos.infos (grouped by brand), since
-// the catalogue and the ownership flags are indexed by the value.
+/// <summary>
+/// One value per catalogue entry, from 0 in the order of FunitureInfos.infos (grouped by brand), since
+/// the catalogue and the ownership flags are indexed by the value.
+/// </summary>
 public enum FunitureId
 {
     BASIC_ROOM,

@@ -1,4 +1,6 @@
-// Something that follows LobbyModeEvent.onLobbyModeChange.
+/// <summary>
+/// Something that follows LobbyModeEvent.onLobbyModeChange.
+/// </summary>
 public interface ILobbyModeListener
 {
     void onLobbyModeChange(LobbyMode mode);

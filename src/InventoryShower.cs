@@ -1,10 +1,12 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-// The inventory list, shown while a room is being edited: one button ("Item<id>") per owned piece
-// that is not placed. A button places its piece in the focused room: a room or floor tile lands at
-// once in place of the one there; a floor or side piece comes out selected, to be dragged onto the
-// cells, and the show case names it until it is dropped.
+/// <summary>
+/// The inventory list, shown while a room is being edited: one button ("Item&lt;id&gt;") per owned piece
+/// that is not placed. A button places its piece in the focused room: a room or floor tile lands at
+/// once in place of the one there; a floor or side piece comes out selected, to be dragged onto the
+/// cells, and the show case names it until it is dropped.
+/// </summary>
 public class InventoryShower : MonoBehaviour, ILobbyModeListener
 {
     public GameObject panel;

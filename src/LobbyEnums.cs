@@ -1,4 +1,6 @@
-// What the lobby is doing; LobbyModeEvent holds the current one.
+/// <summary>
+/// What the lobby is doing; LobbyModeEvent holds the current one.
+/// </summary>
 public enum LobbyMode
 {
     INIT,
@@ -14,7 +16,9 @@ public enum LobbyMode
     EDITING
 }
 
-// Furniture brands. The shop's pages are indexed by the value plus one, so the unbranded page is 0.
+/// <summary>
+/// Furniture brands. The shop's pages are indexed by the value plus one, so the unbranded page is 0.
+/// </summary>
 public enum Brand
 {
     UNBRANDED = -1,
@@ -29,8 +33,10 @@ public enum Brand
     HELLO_WORLD
 }
 
-// FLOOR and SIDE pieces stand on the room's cells (SIDE ones against the back wall); a room has
-// one ROOM (its walls and floor) and one FLOOR_TILE, each in a fixed place.
+/// <summary>
+/// FLOOR and SIDE pieces stand on the room's cells (SIDE ones against the back wall); a room has
+/// one ROOM (its walls and floor) and one FLOOR_TILE, each in a fixed place.
+/// </summary>
 public enum FunitureType
 {
     FLOOR,
@@ -39,7 +45,9 @@ public enum FunitureType
     SIDE
 }
 
-// Membership tiers in rising order; the saved "MyMemberShip" is one of these, or -1 for none.
+/// <summary>
+/// Membership tiers in rising order; the saved "MyMemberShip" is one of these, or -1 for none.
+/// </summary>
 public enum MemberShipType
 {
     GOLD,

@@ -1,9 +1,11 @@
 using UnityEngine;
 
-// The lobby's mode, on "@LobbyModeEvent". Every change goes to the listeners of onLobbyModeChange.
-// The lobby starts in LOOK; the edit toggle goes to room selection and back, a selected room is
-// READY_TO_EDIT, a selected piece is EDITING, and a window shown over the lobby is WINDOW_SHOW_UP
-// until it hides again.
+/// <summary>
+/// The lobby's mode, on "@LobbyModeEvent". Every change goes to the listeners of onLobbyModeChange.
+/// The lobby starts in LOOK; the edit toggle goes to room selection and back, a selected room is
+/// READY_TO_EDIT, a selected piece is EDITING, and a window shown over the lobby is WINDOW_SHOW_UP
+/// until it hides again.
+/// </summary>
 public class LobbyModeEvent : Singleton<LobbyModeEvent>
 {
     public delegate void OnLobbyModeChange(LobbyMode mode);
@@ -33,7 +35,9 @@ public class LobbyModeEvent : Singleton<LobbyModeEvent>
         }
     }
 
-    // The edit toggle button. A selected piece is dropped first with its done button.
+    /// <summary>
+    /// The edit toggle button. A selected piece is dropped first with its done button.
+    /// </summary>
     public void toggleEditMode()
     {
         if (mode == LobbyMode.EDITING)

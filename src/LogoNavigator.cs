@@ -1,6 +1,8 @@
 using UnityEngine;
 
-// The row of brand logos: the focused one is shown fully, the others faded.
+/// <summary>
+/// The row of brand logos: the focused one is shown fully, the others faded.
+/// </summary>
 public class LogoNavigator : MonoBehaviour
 {
     public UISprite[] logos;

@@ -1,10 +1,14 @@
 using UnityEngine;
 
-// On "MemberShip": the player's membership is the saved "MyMemberShip" (a MemberShipType, -1 for
-// none), which restoring a membership raises; each tier takes its rate off the shop's prices.
+/// <summary>
+/// On "MemberShip": the player's membership is the saved "MyMemberShip" (a MemberShipType, -1 for
+/// none), which restoring a membership raises; each tier takes its rate off the shop's prices.
+/// </summary>
 public class MemberShip : MonoBehaviour
 {
-    // Indexed by MemberShipType, e.g. 0.1 for 10 % off.
+    /// <summary>
+    /// Indexed by MemberShipType, e.g. 0.1 for 10 % off.
+    /// </summary>
     public float[] discountRates;
 
     public float getDiscountRate()

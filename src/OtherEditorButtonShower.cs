@@ -1,4 +1,6 @@
-// On "OtherFunitureEditPanel": done, erase and undo, for a room or floor tile, which cannot turn.
+/// <summary>
+/// On "OtherFunitureEditPanel": done, erase and undo, for a room or floor tile, which cannot turn.
+/// </summary>
 public class OtherEditorButtonShower : EditorButtonShower
 {
     protected override bool isShownFor(FunitureType type)

@@ -1,7 +1,9 @@
 using UnityEngine;
 
-// The shop's scroll view of brand logos, one child of grid per brand, named by its Brand value.
-// Centring an item (clicking it, or moveTo) is told to onCenteredItemChange.
+/// <summary>
+/// The shop's scroll view of brand logos, one child of grid per brand, named by its Brand value.
+/// Centring an item (clicking it, or moveTo) is told to onCenteredItemChange.
+/// </summary>
 public class ScrollViewCenterItemEvent : MonoBehaviour
 {
     public delegate void OnCenteredItemChange(GameObject centeredObject);
@@ -9,7 +11,9 @@ public class ScrollViewCenterItemEvent : MonoBehaviour
 
     public Transform grid;
 
-    // Puts the scroll view back at pos and centres the item named by that brand value.
+    /// <summary>
+    /// Puts the scroll view back at pos and centres the item named by that brand value.
+    /// </summary>
     public void moveTo(int brand, Vector3 pos)
     {
         transform.localPosition = pos;

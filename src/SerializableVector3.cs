@@ -1,4 +1,6 @@
-// Plain copies of a Vector3 and a Color that can be saved inside a FunitureModel.
+/// <summary>
+/// Plain copies of a Vector3 and a Color that can be saved inside a FunitureModel.
+/// </summary>
 [System.Serializable]
 public struct SerializableVector3
 {

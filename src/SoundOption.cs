@@ -1,7 +1,9 @@
 using UnityEngine;
 
-// An option button that turns the music (isBgm) or the sound effects on and off. The choice is the
-// pref SoundManager reads at start ("bgmOn" or "effectOn", 1 for on); the icon shows it.
+/// <summary>
+/// An option button that turns the music (isBgm) or the sound effects on and off. The choice is the
+/// pref SoundManager reads at start ("bgmOn" or "effectOn", 1 for on); the icon shows it.
+/// </summary>
 public class SoundOption : MonoBehaviour
 {
     public bool isBgm;

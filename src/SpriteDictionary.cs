@@ -1,6 +1,8 @@
 using UnityEngine;
 
-// The furniture pictures by name, for the shop's cards.
+/// <summary>
+/// The furniture pictures by name, for the shop's cards.
+/// </summary>
 public class SpriteDictionary : Singleton<SpriteDictionary>
 {
     public Sprite[] sprites;

@@ -8,7 +8,9 @@ public class TimePause : BlockActiveSkill
 {
 	public static bool isSpelling;
 
-	// Pause length at level 0, and what each owned time furniture adds.
+	/// <summary>
+	/// Pause length at level 0, and what each owned time furniture adds.
+	/// </summary>
 	public float basePauseTime;
 	public float pauseTimePerLevel;
 

@@ -1,4 +1,6 @@
-// One sample room of another player, as RandomUserRoom shows it.
+/// <summary>
+/// One sample room of another player, as RandomUserRoom shows it.
+/// </summary>
 [System.Serializable]
 public class UserRoom
 {
