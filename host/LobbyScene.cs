@@ -386,7 +386,7 @@ public static class LobbyScene
         Button(buy, purchaser, "onTryBuy");
         if (m.funitureId == FunitureId.DEVELOPER_DESK)
         {
-            purchaser.iapCode = "oneroom_developer_desk";
+            purchaser.iapCode = "developer_desk";
             purchaser.iapPrice = 1.99;
             IapButton(Obj("BuyWithMoney", card), IapDeveloperDesk, purchaser.buyByInAppResult);
         }

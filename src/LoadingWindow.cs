@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Registers itself as the shared loading window in Awake.
+/// Registers itself as the shared loading window and the scene-transition window in Awake.
 /// </summary>
 public class LoadingWindow : MonoBehaviour, IWindow {
     public GameObject content;
