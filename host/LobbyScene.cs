@@ -72,6 +72,7 @@ public static class LobbyScene
             int id = i;
             GameObject roomGo = Obj("Room" + i, roomsGo, i * RoomSpacing, 0);
             GameObject antiTouch = Obj("AntiTouch", roomGo, 0, -3, false);
+            antiTouch.transform.localPosition = new Vector3(0, -3, -20); // in front of every piece, so it takes their taps
             Box(antiTouch, 12, 12, null, true);
             Add<LeanSelectable>(antiTouch);
             rooms[i] = Add<Room>(roomGo, r => { r.id = id; r.antiTouch = antiTouch; });

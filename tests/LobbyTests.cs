@@ -46,7 +46,7 @@ public class LobbyTests
     [Fact]
     public void OnlyAnOpenedRoomCanBeFocused()
     {
-        Lobby.Start();
+        Lobby.Start(("ownFunitureNum", 1), ("ownFuniture1", Lobby.Piece(FunitureId.CAT_BOX, 1, true, 2, -7, -10, 1, 1000)));
         Lobby.Do("click EditButton", "wait 1", "tap 14 -3");
         Assert.Equal(LobbyMode.SELECT_OR_ADD_ROOM, Mode);
         Assert.Contains("sound: purchaseComplete", Lobby.Do("click AddRoom1"));
@@ -57,6 +57,8 @@ public class LobbyTests
         Assert.NotNull(GameObject.Find("Rooms/Room0/AntiTouch"));
         Assert.Null(GameObject.Find("Rooms/Room1/AntiTouch"));
         Assert.NotNull(GameObject.Find("InventoryPanel/Inventory"));
+        Lobby.Do("tap 2 -7");
+        Assert.Equal(LobbyMode.READY_TO_EDIT, Mode);
     }
 
     [Fact]
