@@ -241,11 +241,16 @@ public static class PoPongScene
         Wire(Button(skillUp, potion, "onReward").onClick, assist, "onAssistEnd");
         Add<InvokeOnEnable>(choose, i => i.onInvoke.AddListener(potion.tryToGenerate));
 
-        // ---- game manager and stage flow
+        // ---- game manager and stage flow; the last stage's clear types "All Clear!!!", sets off the fanfare and pays the bonus
+        StringTyper allClear = Add<StringTyper>(Label("AllClearLabel", ui, "", 0, 3).gameObject);
+        GameObject fanfare = Sprite("Fanfare", ui, "fanfare", 0, 3).gameObject;
+        fanfare.SetActive(false);
+        ClearBonus clearBonus = Make<ClearBonus>("@ClearBonus", null, b => { b.bonusCoin = 1000; b.bonusLabel = Label("ClearBonusLabel", resultWindow); });
         PoPongGameManager gameManagerOfPoPong = Make<PoPongGameManager>("@PoPongGameManager", null, m =>
         {
             m.brandBonusLable = brandBonusLabel; m.popongAssist = assist; m.skillUpAssist = potion;
             m.popongPlayer = player; m.bgmPlayer = bgmPlayer; m.popongSpeed = speed;
+            m.resultStringTyper = allClear; m.clearBonus = clearBonus; m.fanfareGo = fanfare;
         });
         GameObject startButton = Button("StartStageButton", nextPopUp, gameManagerOfPoPong, "startStage").gameObject;
         startButton.SetActive(false);

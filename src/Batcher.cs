@@ -38,8 +38,9 @@ public class Batcher : MonoBehaviour {
 
 	IEnumerator doBatchJobWithInterval(float interval, int countOfJob){
 		WaitForSeconds waitInterval = new WaitForSeconds(interval);
-		while(countOfJob > 0){
-			countOfJob--;
+		// Another run may have taken jobs while this one waited, so the count is kept within the list.
+		while(Mathf.Min(countOfJob, jobList.Count) > 0){
+			countOfJob = Mathf.Min(countOfJob, jobList.Count) - 1;
 			jobList [countOfJob].Execute ();
 			jobList.RemoveAt(countOfJob);
 			yield return waitInterval;

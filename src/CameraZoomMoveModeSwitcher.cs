@@ -80,9 +80,9 @@ public class CameraZoomMoveModeSwitcher : MonoBehaviour, ILobbyModeListener {
     }
 
     private IEnumerator checkAndDisableZoomMove() {
-        // Polls every frame until the orthographic size equals the 10.89 set above, so the two
-        // values must stay identical.
-        while(!Camera.main.orthographicSize.Equals(10.89f)) {
+        // Polls every frame until the orthographic size comes within 0.01 of the 10.89 set above;
+        // the smooth zoom eases toward it and may never land on it exactly.
+        while(Mathf.Abs(Camera.main.orthographicSize - 10.89f) > 0.01f) {
             yield return null;
         }
 

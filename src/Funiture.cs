@@ -432,7 +432,7 @@ public class Funiture : MonoBehaviour
     /// </summary>
     protected virtual void makeDust()
     {
-        float minDist = scaleRegion.x;
+        float minDist = float.MaxValue;
         if (scaleRegion.x != 0.0f && scaleRegion.x < minDist)
         {
             minDist = scaleRegion.x;

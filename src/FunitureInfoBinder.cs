@@ -83,7 +83,7 @@ public class FunitureInfoBinder : UIEventReceiver
 
     /// <summary>
     /// Like updateUI, but it animates the skill label when a tween is present instead of setting
-    /// alpha directly.
+    /// its alpha directly; the status icon's alpha is set at once.
     /// </summary>
     public void onCheck(bool isOwn)
     {
@@ -94,6 +94,7 @@ public class FunitureInfoBinder : UIEventReceiver
                 skillLabelAlphaTween.to = 1.0f;
                 skillLabelAlphaTween.ResetToBeginning();
                 skillLabelAlphaTween.PlayForward();
+                skillStatus.alpha = 1.0f;
             }
             else
             {
@@ -111,6 +112,7 @@ public class FunitureInfoBinder : UIEventReceiver
                 skillLabelAlphaTween.to = 0.3f;
                 skillLabelAlphaTween.ResetToBeginning();
                 skillLabelAlphaTween.PlayForward();
+                skillStatus.alpha = 0.3f;
             }
             else
             {

@@ -19,6 +19,8 @@ public class Loading : MonoBehaviour {
     {
         gameObject.SetActive(true);
 
+        // A close timed by an earlier show no longer applies.
+        CancelInvoke("closeWindow");
         // Zero or a negative time keeps it open until closed by hand.
         if (time > 0)
             Invoke("closeWindow", time);

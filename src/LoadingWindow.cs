@@ -15,6 +15,8 @@ public class LoadingWindow : MonoBehaviour, IWindow {
     }
 
     public void show() {
+        // A hide still pending would take the window down again.
+        CancelInvoke("onHideAnimationEnd");
         content.SetActive(true);
         animationRester.playForward();
     }

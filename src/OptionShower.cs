@@ -20,11 +20,11 @@ public class OptionShower : MonoBehaviour {
     }
 
     /// <summary>
-    /// Plays the reverse even if already hidden, and the tweens toggle, so calling it twice opens
-    /// the group again.
+    /// Plays the reverse only when shown, as the tweens toggle and would open the group again.
     /// </summary>
     public void hide() {
-        optionGroupAnim.playReverse();
+        if (isShowing)
+            optionGroupAnim.playReverse();
         isShowing = false;
     }
 }

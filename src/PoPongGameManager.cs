@@ -80,6 +80,10 @@ public class PoPongGameManager : MonoBehaviour
 
 	public void goNextLevel()
 	{
+		if (isClearAllStage()) {
+			onClearAllStage();
+			return;
+		}
 		onGoNextStage();
 		bgmPlayer.pause();
 	}

@@ -21,19 +21,23 @@ public class ProbTable : MonoBehaviour {
 
 	public int getRandomId(float period){
 		int tableIndex = indexOf (period);
+		// No row covers the period.
+		if (tableIndex.Equals (-1)) {
+			return -1;
+		}
 		
-		// The roll is an integer from 0 to 99. Example: probs 30 and 70 pick the first id on 0–30
-		// and the second on 31–99.
+		// The roll is an integer from 0 to 99. Example: probs 30 and 70 pick the first id on 0–29
+		// and the second on 30–99.
 		int randValue = Random.Range (0, 100);
 		
 		float accumulated = 0;
 		for (int count = 0; count<probTable[tableIndex].col.Length; count++) {
 			accumulated += probTable [tableIndex].col [count].prob;
-			if (randValue <= accumulated) {				
+			if (randValue < accumulated) {				
 				return probTable [tableIndex].col [count].id;
 			}
 		}
-		// Reached when the probs in the row sum to less than the roll.
+		// Reached when the probs in the row sum to no more than the roll.
 		return -1;
 	}
 

@@ -48,7 +48,10 @@ public class RandomParticleMaker : MonoBehaviour {
         {
             Quaternion randomQ = Quaternion.identity;
             randomQ.eulerAngles = rotation;
-            particlePool.TryGetNextObject(Vector3.zero, randomQ, out willDrawParticle);
+            if (!particlePool.TryGetNextObject(Vector3.zero, randomQ, out willDrawParticle))
+            {
+                return;
+            }
             // UI particles are moved under uiRootTransform and placed in its local space; others
             // are placed in world space.
             willDrawParticle.transform.parent = uiRootTransform;

@@ -24,12 +24,13 @@ public class SwitchedUI : MonoBehaviour {
         IfDisableThenEnableAnim();
         if (isOriginUIOnScreen) {
             for (int i = 0; i < anim.Length; i++) {
-                // When playOnAwake is set this flag stays false, so the forward pass plays
-                // nothing.
+                // When playOnAwake is set the tweens played forward on awake, so only the first
+                // forward pass plays nothing.
                 if (isFirstPlayingAnim) {
                     anim[i].PlayForward();
                 }
             }
+            isFirstPlayingAnim = true;
             isOriginUIOnScreen = false;
         }
         else {

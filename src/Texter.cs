@@ -17,8 +17,10 @@ public class Texter : MonoBehaviour {
 
     public void gen(string label) {
         GameObject target;
-        // The result is unchecked, so an empty pool leaves target null and the next line throws.
-        textPool.TryGetNextObject(Vector3.zero, Quaternion.identity, out target);
+        // An empty pool gives no label to write.
+        if (!textPool.TryGetNextObject(Vector3.zero, Quaternion.identity, out target)) {
+            return;
+        }
         // Scale is reset in case parenting into the UI changed it.
         target.transform.localScale = Vector3.one;
         target.GetComponent<UILabel>().text = label;

@@ -135,6 +135,7 @@ public class TimePauseEffect : MonoBehaviour
 	{
 		if (count != null)
 			StopCoroutine(count);
+		CancelInvoke("setUIColorToWhite");
 		changeUIToOrigin();
 	}
 

@@ -155,5 +155,6 @@ public class TouchPad : MonoBehaviour, IDragHandler, IPointerDownHandler, IPoint
 
     public void onSheildSkillEnd() {
         isCommandEnd = true;
+        Reset();
     }
 }

@@ -38,9 +38,10 @@ public class VisualGuide : MonoBehaviour {
 			ObscuredPrefs.SetInt (prefName, 0);	
 		} 
 
+		// A guide that show() has just turned on stays on.
 		if (showOnAwake) {
 			show ();	
-		} else {
+		} else if (!isTimingToShow) {
 			hide ();	
 		}	
 	}

@@ -53,6 +53,8 @@ public class LobbyTests
         Assert.Equal("1", Lobby.Pref("Room1"));
         Lobby.Do("tap 14 -3", "wait 1");
         Assert.Equal(LobbyMode.READY_TO_EDIT, Mode);
+        // Once the zoom onto the room settles, the camera neither pans nor zooms.
+        Assert.False(Camera.main.GetComponent<Lean.Touch.LeanCameraZoomSmooth>().enabled);
         Assert.Equal(new Vector3(14, -0.2f, 0), GameObject.Find("Rooms/CellGenerator").transform.position);
         Assert.NotNull(GameObject.Find("Rooms/Room0/AntiTouch"));
         Assert.Null(GameObject.Find("Rooms/Room1/AntiTouch"));

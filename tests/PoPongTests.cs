@@ -110,6 +110,18 @@ public class PoPongTests
             Assert.Equal(3f - 0.3f * stage, Pong.Gen.GenPeriod, 3);
             Assert.Equal(10 + 5 * stage, Object.FindObjectOfType<PoPongGameManager>().getBlockPopScoreOnThisLevel());
         }
+
+        // The last stage's clear ends the game: "All Clear!!!", the fanfare and the clear bonus.
+        Pong.ClearStage(GameState.END);
+        long final = Object.FindObjectOfType<PoPongResultColloector>().getScore("popong_score");
+        Host.Do("wait 3");
+        string end = Host.Do("show");
+        Assert.Equal(0, Pong.Blocks);
+        Assert.Contains("AllClearLabel: \"All Clear!!!\"", end);
+        Assert.Contains("sprite UI Root/Fanfare", end);
+        Assert.Contains("ResultWindow/ClearBonusLabel: \"+1000\"", end);
+        Assert.DoesNotContain("NextStagePopUp", end);
+        Assert.Contains("coin = " + (final + 1000), Host.Do("prefs"));
     }
 
     [Fact]

@@ -148,15 +148,15 @@ static class Pong
         throw new Xunit.Sdk.XunitException("no " + typeof(T).Name + " block came to pop");
     }
 
-    /// <summary>Pops until the stage is cleared.</summary>
-    public static void ClearStage()
+    /// <summary>Pops until the stage is cleared: the next stage waits, or the game ends after the last one.</summary>
+    public static void ClearStage(GameState after = GameState.PAUSE_ONLY_GAME)
     {
         while (State == GameState.IDLE)
         {
             var cells = EmptyCells(true).ToList();
             if (cells.Count == 0) Host.Do("wait 1"); else Tap(cells[0].row, cells[0].col);
         }
-        Assert.Equal(GameState.PAUSE_ONLY_GAME, State);
+        Assert.Equal(after, State);
     }
 
     /// <summary>Waits until new blocks have filled the board and what follows has shown.</summary>

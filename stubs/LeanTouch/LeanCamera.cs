@@ -37,9 +37,8 @@ namespace Lean.Touch
 		void LateUpdate()
 		{
 			Camera cam = Camera.main;
-			// Eases toward Zoom and lands on it exactly.
-			float size = Mathf.Lerp(cam.orthographicSize, Zoom, Mathf.Clamp01(Dampening * Time.deltaTime));
-			cam.orthographicSize = Mathf.Abs(size - Zoom) < 0.001f ? Zoom : size;
+			// Eases toward Zoom; in floats the last steps can stop a hair short of it.
+			cam.orthographicSize = Mathf.Lerp(cam.orthographicSize, Zoom, Mathf.Clamp01(Dampening * Time.deltaTime));
 		}
 	}
 }
