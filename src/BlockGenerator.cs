@@ -268,30 +268,30 @@ public class BlockGenerator : MonoBehaviour {
     /// point off the grid gets 240.
     /// </summary>
     public Color colorOfNearestCell(Vector2 src) {
-        Color colorA = TanUtil.getColorBaseFloat(240, 240, 240, 255);
-        Color colorA_ = TanUtil.getColorBaseFloat(229, 229, 229, 255);
+        Color lightColor = TanUtil.getColorBaseFloat(240, 240, 240, 255);
+        Color darkColor = TanUtil.getColorBaseFloat(229, 229, 229, 255);
 
         int nearestIndex = indexOfNearestCell(src);
         if (nearestIndex.Equals(-1)) {
-            return colorA;
+            return lightColor;
         }
 
         int row = nearestIndex / COL;
         int col = nearestIndex % COL;
         if ((row % 2).Equals(0)) {
             if ((col % 2).Equals(0)) {
-                return colorA_;
+                return darkColor;
             }
             else {
-                return colorA;
+                return lightColor;
             }
         }
         else {
             if ((col % 2).Equals(0)) {
-                return colorA;
+                return lightColor;
             }
             else {
-                return colorA_;
+                return darkColor;
             }
         }
     }
@@ -331,8 +331,8 @@ public class BlockGenerator : MonoBehaviour {
     public bool isOnClearCondition() {
         // This ratio is of empty cells: with 88 cells, at least 53 must be empty (0.6 * 88 = 52.8)
         // before any further check.
-        float percentageFillOfCell = emptyCellList.Count / ((float)ROW * (float)COL);
-        if (percentageFillOfCell < 0.6f) {
+        float emptyCellRatio = emptyCellList.Count / ((float)ROW * COL);
+        if (emptyCellRatio < 0.6f) {
             return false;
         }
         else {

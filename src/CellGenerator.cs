@@ -57,10 +57,10 @@ public class CellGenerator : MonoBehaviour
 
     /// <summary>
     /// The free cells of a footprint scaleRegion.x by scaleRegion.y (turned on odd rotations) that
-    /// starts at origin. Cells off the grid or filled by another piece are left out, so a bad spot
+    /// starts at originCell. Cells off the grid or filled by another piece are left out, so a bad spot
     /// gives fewer cells than the piece needs.
     /// </summary>
-    public Cell[] getFuniturePositionedLandableCells(Cell origin, Vector3 scaleRegion, int rotation)
+    public Cell[] getFuniturePositionedLandableCells(Cell originCell, Vector3 scaleRegion, int rotation)
     {
         int sizeX = (int)scaleRegion.x;
         int sizeY = (int)scaleRegion.y;
@@ -71,8 +71,8 @@ public class CellGenerator : MonoBehaviour
         }
 
         List<Cell> result = new List<Cell>();
-        int originX = (int)origin.threeDPos.x;
-        int originY = (int)origin.threeDPos.y;
+        int originX = (int)originCell.threeDPos.x;
+        int originY = (int)originCell.threeDPos.y;
         for (int x = originX; x < originX + sizeX; x++)
         {
             for (int y = originY; y < originY + sizeY; y++)

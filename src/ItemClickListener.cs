@@ -9,11 +9,11 @@ public class ItemClickListener : MonoBehaviour {
     // Use this for initialization
     protected virtual void Awake() {
         for (int i = 0; i < targetItem.Length; i++) {
-            EventDelegate buyDelegate = new EventDelegate(this, "onItemClick");
-            buyDelegate.parameters[0].value = targetItem[i];
+            EventDelegate clickDelegate = new EventDelegate(this, "onItemClick");
+            clickDelegate.parameters[0].value = targetItem[i];
 
             // Set replaces any existing onClick handlers on that button.
-            EventDelegate.Set(targetItem[i].GetComponent<UIButton>().onClick, buyDelegate);
+            EventDelegate.Set(targetItem[i].GetComponent<UIButton>().onClick, clickDelegate);
         }
     }
 

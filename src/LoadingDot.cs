@@ -39,7 +39,7 @@ public class LoadingDot : MonoBehaviour
 	}
 
 	IEnumerator makeDotCoroutine(){
-		int currentString = 0;
+		int currentIndex = 0;
 		//forward, backward sign
 		int sign = 1;
 
@@ -48,22 +48,22 @@ public class LoadingDot : MonoBehaviour
 
 		while(1 > 0){
 			yield return wait;
-			label.text = dottedWord[currentString];
+			label.text = dottedWord[currentIndex];
 			
 			// Boomerang runs 0,1,2,3,2,1,0; the plain mode wraps 3 back to 0.
 			if(isBoomerang){
-				if(currentString.Equals(dottedWord.Length - 1)){
+				if(currentIndex.Equals(dottedWord.Length - 1)){
 					sign = -1;
 				}
-				else if(currentString.Equals(0)){
+				else if(currentIndex.Equals(0)){
 					sign = 1;
 				}
-				currentString += sign;
+				currentIndex += sign;
 			}
 			else{
-				currentString++;
-				if(currentString.Equals(dottedWord.Length)){
-					currentString = 0;
+				currentIndex++;
+				if(currentIndex.Equals(dottedWord.Length)){
+					currentIndex = 0;
 				}
 			}
 		}

@@ -9,7 +9,7 @@ public class PoPongGameManager : MonoBehaviour
 	public OnStartStage onStartStage;
 
 	private int currentLevel;
-	public int Status { get { return currentLevel; } }
+	public int CurrentLevel { get { return currentLevel; } }
 
 	public static bool isGameIdle = false;
 	public long currentLevelPopScore;

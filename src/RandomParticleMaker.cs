@@ -46,9 +46,9 @@ public class RandomParticleMaker : MonoBehaviour {
         GameObject willDrawParticle;
         if (isUI)
         {
-            Quaternion randomQ = Quaternion.identity;
-            randomQ.eulerAngles = rotation;
-            if (!particlePool.TryGetNextObject(Vector3.zero, randomQ, out willDrawParticle))
+            Quaternion particleRotation = Quaternion.identity;
+            particleRotation.eulerAngles = rotation;
+            if (!particlePool.TryGetNextObject(Vector3.zero, particleRotation, out willDrawParticle))
             {
                 return;
             }

@@ -44,7 +44,7 @@ public class ResultCollector : MonoBehaviour {
         syncLabel(scores[index].syncLabel, scores[index].score, index);
     }
 
-    public virtual void syncLabel(UILabel[] labels,long currentScore,int scoreID) {
+    public virtual void syncLabel(UILabel[] labels,long currentScore,int scoreIndex) {
         for (int i = 0; i < labels.Length; i++) {
             labels[i].text = currentScore.ToString();
         }

@@ -31,14 +31,14 @@ public class Shop : MonoBehaviour
     public void OnCenterCallback(GameObject centeredObject)
     {
         // Item names must be integer brand values.
-        int temp = int.Parse(centeredObject.name);
-        if (cursor != temp)
+        int centeredBrand = int.Parse(centeredObject.name);
+        if (cursor != centeredBrand)
         {
-            cursor = temp;
+            cursor = centeredBrand;
             updateUI();
             funitureListUIScrollView.ResetPosition();
             playSwitchAnim();
-            brandLogoButton.onCenterBrandChange((Brand)temp);
+            brandLogoButton.onCenterBrandChange((Brand)centeredBrand);
             SoundManager.instance.playEffect("button");
         }
     }

@@ -140,7 +140,7 @@ public class StageManager : MonoBehaviour
 
     public List<int> getBossesIndex(int stage)
     {
-        int index = getBossIndexOfCurrentStage(stage);
+        int index = getBossIndexOfStage(stage);
 
         if (index.Equals(-1) == true)//not boss
         {
@@ -158,8 +158,7 @@ public class StageManager : MonoBehaviour
     /// </summary>
     private int getBossIndexOfCurrentStage()
     {
-        int currentStage = this.currentStage;
-        if (this.currentStage >= 500)
+        if (currentStage >= 500)
         {
             return 99;
         }
@@ -173,16 +172,15 @@ public class StageManager : MonoBehaviour
         }
     }
 
-    private int getBossIndexOfCurrentStage(int stage)
+    private int getBossIndexOfStage(int stage)
     {
-        int currentStage = stage;
-        if (currentStage >= 500)
+        if (stage >= 500)
         {
             return 99;
         }
-        if (currentStage % 5 == 0)
+        if (stage % 5 == 0)
         {
-            return (currentStage / 5) - 1;
+            return (stage / 5) - 1;
         }
         else
         {
@@ -198,8 +196,8 @@ public class StageManager : MonoBehaviour
         return LevelManager.initEnemyNumber + (currentStage / 5);
     }
 
-    public int getEnemyNumber(int _currentStage)
+    public int getEnemyNumber(int stage)
     {
-        return LevelManager.initEnemyNumber + (_currentStage / 5);
+        return LevelManager.initEnemyNumber + (stage / 5);
     }
 }

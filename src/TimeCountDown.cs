@@ -30,10 +30,8 @@ public class TimeCountDown : MonoBehaviour {
             // at once.
             PlayerPrefs.SetString(PREF_PIVOT_TIME + id, DEFAULT_TIME);
         }
-        string s = PlayerPrefs.GetString(PREF_PIVOT_TIME + id);
-        long temp = Convert.ToInt64(s);
         // The pivot is saved as DateTime.ToBinary text, keeping its kind through the round trip.
-        oldDate = DateTime.FromBinary(temp);
+        oldDate = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString(PREF_PIVOT_TIME + id)));
         isInit = true;
     }
 
@@ -57,9 +55,9 @@ public class TimeCountDown : MonoBehaviour {
         currentDate = System.DateTime.Now;
         difference = currentDate.Subtract(oldDate);
 
-        int remainSecond = (int)Math.Min(difference.TotalSeconds, int.MaxValue);
+        int elapsedSeconds = (int)Math.Min(difference.TotalSeconds, int.MaxValue);
 
-        if (remainSecond >= timeSec) {
+        if (elapsedSeconds >= timeSec) {
             // Resets the pivot before the callback, so the callback sees a fresh countdown.
             reset();
             if (onMeetZero != null) {
@@ -69,7 +67,7 @@ public class TimeCountDown : MonoBehaviour {
 
         // Uses the elapsed value from before reset, so the tick that expires can show zero or a
         // negative number.
-        int cdTime = timeSec - remainSecond;
+        int cdTime = timeSec - elapsedSeconds;
 
         // Example: 3725 seconds gives 01:02:05.
         int hour = cdTime / 3600;

@@ -22,7 +22,7 @@ public class TimePauseEffect : MonoBehaviour
 	private float screenWidth;
 	private float pauseTime;
 
-	private Coroutine count;
+	private Coroutine countRoutine;
 
 	public UnityEvent onEffectEnd;
 
@@ -59,9 +59,9 @@ public class TimePauseEffect : MonoBehaviour
 		makeCircleClick();
 		// Restarting the count coroutine lets time added mid-pause extend the running bar without
 		// doubling it.
-		if (count != null)
-			StopCoroutine(count);
-		count = StartCoroutine(countCoroutine());
+		if (countRoutine != null)
+			StopCoroutine(countRoutine);
+		countRoutine = StartCoroutine(countCoroutine());
 		Invoke("setUIColorToWhite", 0.1f);
 
 		// Rescheduling pushes back hiding the icon when the animation ends again.
@@ -133,8 +133,8 @@ public class TimePauseEffect : MonoBehaviour
 
 	public void stop()
 	{
-		if (count != null)
-			StopCoroutine(count);
+		if (countRoutine != null)
+			StopCoroutine(countRoutine);
 		CancelInvoke("setUIColorToWhite");
 		changeUIToOrigin();
 	}

@@ -19,7 +19,7 @@ public class TouchPad : MonoBehaviour, IDragHandler, IPointerDownHandler, IPoint
     /// <summary>
     /// -99 marks no pointer as tracked.
     /// </summary>
-    int touchID = -99;
+    int pointerId = -99;
     bool isClick = true;
     public bool isCommandEnd = true;
 
@@ -43,7 +43,7 @@ public class TouchPad : MonoBehaviour, IDragHandler, IPointerDownHandler, IPoint
             return;
         }
         // Only one pointer drives the pad at a time.
-        if (touchID != -99) {
+        if (pointerId != -99) {
             return;
         }
         // A command stays active until a click ends it, the UI turns off or onSheildSkillEnd runs.
@@ -54,7 +54,7 @@ public class TouchPad : MonoBehaviour, IDragHandler, IPointerDownHandler, IPoint
         currTouchId = touchId;
         isCommandEnd = false;
         isClick = true;
-        touchID = eventData.pointerId;
+        pointerId = eventData.pointerId;
         SetInCircle(eventData.position);
     }
 
@@ -66,7 +66,7 @@ public class TouchPad : MonoBehaviour, IDragHandler, IPointerDownHandler, IPoint
             Reset();
             return;
          }
-        if (touchID != eventData.pointerId) {
+        if (pointerId != eventData.pointerId) {
             return;
         }
         if (isCommandEnd) {
@@ -92,7 +92,7 @@ public class TouchPad : MonoBehaviour, IDragHandler, IPointerDownHandler, IPoint
             Reset();
             return;
         }
-        if (touchID != eventData.pointerId) {
+        if (pointerId != eventData.pointerId) {
             return;
         }
         if (isCommandEnd) {
@@ -108,7 +108,7 @@ public class TouchPad : MonoBehaviour, IDragHandler, IPointerDownHandler, IPoint
     }
 
     public void Reset() {
-        touchID = -99;
+        pointerId = -99;
         outCircle.transform.localPosition = Vector3.zero;
         ControlVector = Vector2.zero;
         ControlNormalizeVector = Vector2.zero;

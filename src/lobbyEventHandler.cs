@@ -15,7 +15,7 @@ public class lobbyEventHandler : MonoBehaviour{
 	/// <summary>
 	/// Set false by the first scene change so repeated taps never start a second load.
 	/// </summary>
-	bool preventCheetahStartOnce = true;
+	bool canChangeScene = true;
 
 	// Use this for initialization
 	void Start () {
@@ -65,8 +65,8 @@ public class lobbyEventHandler : MonoBehaviour{
     }
 
 	public void goInGameScene(){
-		if (preventCheetahStartOnce) {
-			preventCheetahStartOnce = false;
+		if (canChangeScene) {
+			canChangeScene = false;
 			if (sceneAnim != null) {
 				sceneAnim.fadeOutScene ();
 			}
@@ -112,9 +112,9 @@ public class lobbyEventHandler : MonoBehaviour{
     /// </summary>
     public void goBossModeScene()
     {
-        if (preventCheetahStartOnce)
+        if (canChangeScene)
         {
-            preventCheetahStartOnce = false;
+            canChangeScene = false;
             if (sceneAnim != null)
             {
                 sceneAnim.fadeOutScene();
