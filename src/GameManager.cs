@@ -51,7 +51,7 @@ public class GameManager : Singleton<GameManager> {
 
 	void onTutorial(){
 		GameStatus = GameState.TUTORIAL;
-    WindowManager.instance.show(1);
+    WindowManager.instance.show(WindowManager.TUTORIAL);
 	}
 
 	void onIdle(){

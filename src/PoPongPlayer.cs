@@ -145,7 +145,7 @@ public class PoPongPlayer : MonoBehaviour
 				poPongGameManager.goNextLevel();
 				// Resets the static block count directly, but wrongInputNum is kept until
 				// onGoNextStage resets it.
-				WRONG_INPUT_GENERATE_BLOCK_NUM = 2;
+				WRONG_INPUT_GENERATE_BLOCK_NUM = DEFAULT_WRONG_INPUT_GENERATE_BLOCK_NUM;
 			}
 		} else {
 			onInputWrong(touchedCellPos);

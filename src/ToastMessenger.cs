@@ -58,10 +58,9 @@ public class ToastMessenger : MonoBehaviour {
     public void toastOnce(string message, string soundEffectName = " ") {
         int didToast = PrefManager.instance.getIntValue(message);
         // Treats 0 or -1 as never shown; the message text itself is the pref key.
-        bool shouldToast = didToast.Equals(-1) || didToast.Equals(0)? true : false;
-        if (shouldToast) {
+        if (didToast.Equals(PrefManager.NULL) || didToast.Equals(PrefManager.FALSE)) {
             toast(message, true, soundEffectName);
-            PrefManager.instance.setIntValue(message, 1);
+            PrefManager.instance.setIntValue(message, PrefManager.TRUE);
         }
     }
 }
