@@ -82,7 +82,7 @@ public class ExplosionEffector : MonoBehaviour {
         }
     }
     
-    private void makeExplosionCircle(UnityEngine.Vector3 position) {
+    private void makeExplosionCircle(Vector3 position) {
         GameObject circle;
         explosionEffectPool.TryGetNextObject(position, Quaternion.identity, out circle);
     }

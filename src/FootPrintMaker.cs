@@ -23,7 +23,7 @@ public class FootPrintMaker : MonoBehaviour {
 		if (isOn) {			
 			GameObject outObj;
 			// Spawns only while switched on. When the pool has no free object, nothing is spawned.
-			footPool.TryGetNextObject (new Vector3 (targetTrans.position.x, targetTrans.position.y, targetTrans.position.z), targetTrans.localRotation, out outObj);
+			footPool.TryGetNextObject (targetTrans.position, targetTrans.localRotation, out outObj);
 		}
 	}
 	

@@ -183,8 +183,7 @@ public class FunitureInfos : Singleton<FunitureInfos> {
     /// </summary>
     void updateFunitureOwnStatus()
     {
-        int length = TanUtil.GetEnumEntries<FunitureId>();
-        funitureOwnStatus = new bool[length];
+        funitureOwnStatus = new bool[TanUtil.GetEnumEntries<FunitureId>()];
 
         for (int i = 0; i < funitureOwnStatus.Length; i++)
         {

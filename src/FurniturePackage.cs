@@ -20,8 +20,7 @@ public class FurniturePackage : MonoBehaviour {
             displayPack(randIndex);
         }
         else {
-            int lastIndex = PlayerPrefs.GetInt(LAST_PACK_INDEX, 0);
-            displayPack(lastIndex);
+            displayPack(PlayerPrefs.GetInt(LAST_PACK_INDEX, 0));
         }
     }
 

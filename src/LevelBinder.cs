@@ -17,8 +17,7 @@ public class LevelBinder : MonoBehaviour {
     public SameColorPop sameColorPop;
 
     void Awake() {
-        PoPongGameManager popongGameManager = GameObject.Find("@PoPongGameManager").GetComponent<PoPongGameManager>();
-        popongGameManager.onLevelChange += onLevelChange;
+        GameObject.Find("@PoPongGameManager").GetComponent<PoPongGameManager>().onLevelChange += onLevelChange;
     }
 
     void Start() {

@@ -12,7 +12,6 @@ public class PrefToLabel : MonoBehaviour {
     public DataType type;
 	// Use this for initialization
 	void Awake () {
-        UILabel label = GetComponent<UILabel>();
 	}
 	
 	void Start () {

@@ -17,8 +17,7 @@ public class PrincessPackRewarder : MonoBehaviour
             inventory.addFuniture(Singleton<FunitureInfos>.Instance.infos[(int)FunitureId.WEDDING_RING_ROOM]);
             inventory.addFuniture(Singleton<FunitureInfos>.Instance.infos[(int)FunitureId.WEDDING_DRESS_ROOM]);
 
-            GameObject g = this.gameObject;
-            g.AddComponent<Percent.Event.PercentTracker>().triggerInAppPurchase("oneroom_princesspack");
+            gameObject.AddComponent<Percent.Event.PercentTracker>().triggerInAppPurchase("oneroom_princesspack");
 
 #if !UNITY_IOS
             //Facebook

@@ -40,7 +40,6 @@ public class Rain : MonoBehaviour
         setRandomSprite();
         setRandomOpacity();
         Vector3 startPosition = Singleton<RainDrop>.Instance.getRandomStartPosition();
-        float dropAngle = Singleton<RainDrop>.Instance.DropAngle;
         Vector3 dropAngleVector = Singleton<RainDrop>.Instance.dropAngleVector;
         float distance = Singleton<RainDrop>.Instance.distance;
         thisTrans.SetPositionAndRotation(startPosition, Quaternion.Euler(0f, 0f, 0f));

@@ -15,8 +15,6 @@ public class RainDrop : Singleton<RainDrop>
     float dropAngle;
     public float distance;
 
-    public float DropAngle { get { return dropAngle; } }
-
     public Vector3 dropAngleVector
     {
         get

@@ -16,8 +16,7 @@ public class SkillPotion : MonoBehaviour
     {
         // Random.Range with int arguments excludes the upper bound, so values 0..99 give a
         // 30-in-100 chance that the potion is shown.
-        bool ret = (Random.Range(0, 100) < 30) ? true : false;
-        potionGo.SetActive(ret);
+        potionGo.SetActive(Random.Range(0, 100) < 30);
     }
 
     public void restoreToOriginProb ()

@@ -18,12 +18,10 @@ public class SyncPrefData : MonoBehaviour {
         // Any other data type leaves the last text unchanged.
         switch (dataType) {
             case DataType.Int:
-                int intValue = PrefManager.instance.getIntValue(prefName);
-                dataText = intValue.ToString();
+                dataText = PrefManager.instance.getIntValue(prefName).ToString();
                 break;
             case DataType.Long:
-                long longValue = PrefManager.instance.getLongValue(prefName);
-                dataText = longValue.ToString();
+                dataText = PrefManager.instance.getLongValue(prefName).ToString();
                 break;
         }
 
