@@ -10,10 +10,6 @@ public class PrefToLabel : MonoBehaviour {
     }
     public string prefName;
     public DataType type;
-	// Use this for initialization
-	void Awake () {
-	}
-	
 	void Start () {
         switch (type)
         {
